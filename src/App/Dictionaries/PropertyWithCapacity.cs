@@ -1,0 +1,118 @@
+using System;
+
+/// <summary>
+/// 64bit符号付き整数値を保持する項目を表します。
+/// </summary>
+internal sealed class LongValue : MemberBase
+{
+    /// <summary>
+    /// 整数値を取得または設定します。
+    /// </summary>
+    public long Value { get; set; }
+
+    public override object ToObject()
+    {
+        return Value;
+    }
+
+    public override void Assign(object a)
+    {
+        if (a is ulong)
+        {
+            Value = (long)(ulong)a;
+        }
+        else if (a is float)
+        {
+            Value = (long)(float)a;
+        }
+        else if (a is double)
+        {
+            Value = (long)(double)a;
+        }
+        else
+        {
+            Value = Convert.ToInt64(a);
+        }
+    }
+
+    /// <summary>
+    /// このインスタンスの値のコピーである新しいオブジェクトを作成します。
+    /// </summary>
+    /// <returns>これのコピーである新しいオブジェクト。</returns>
+    public override MemberBase Copy()
+    {
+        var a = new LongValue();
+        a.Value = Value;
+        a.ge(ge());
+        return a;
+    }
+
+    /// <summary>
+    /// このオブジェクトが表す値の種類を取得します。
+    /// </summary>
+    public override ValueKind Kind
+    {
+        get { return ValueKind.Long; }
+    }
+
+    /// <summary>
+    /// このオブジェクトの値を他の値で更新します。
+    /// </summary>
+    /// <param name="value">インスタンスの現在の値を更新するのに使用する値。</param>
+    /// <returns>更新されたこのオブジェクト。</returns>
+    public override MemberBase Merge(MemberBase value)
+    {
+        ge(value.ge());
+        switch (value.Kind)
+        {
+            case ValueKind.Bool:
+                Value = Convert.ToByte(((BoolHolder)value).xv());
+                break;
+            case ValueKind.Byte:
+                Value = ((ByteValue)value).GetValue();
+                break;
+            case ValueKind.Int:
+                Value = ((IntValue)value).Level;
+                break;
+            case ValueKind.UInt:
+                Value = (long)((UIntValue)value).xx();
+                break;
+            case ValueKind.SByte:
+                Value = ((SByteValue)value).GetStoredValue();
+                break;
+            case ValueKind.UShort:
+                Value = ((UShortValue)value).Code;
+                break;
+            case ValueKind.Double:
+                Value = (long)((DoubleValue)value).axa();
+                break;
+            case ValueKind.Long:
+                Value = ((LongValue)value).Value;
+                break;
+            case ValueKind.UInt64:
+                Value = (long)((UInt64Value)value).GetValue();
+                break;
+            case ValueKind.Enum:
+                Value = Convert.ToInt64((object)((EnumHolder)value).ady());
+                break;
+            case ValueKind.Decimal:
+                Value = Convert.ToInt64(((DecimalValue)value).bca());
+                break;
+            case ValueKind.Pointer:
+                Value = (long)((PointerValue)value).xz();
+                break;
+            case ValueKind.NativeInt:
+                Value = (long)(ulong)((NativeIntValue)value).Value;
+                break;
+            case ValueKind.FloatHolder:
+                Value = (long)((FloatHolder)value).awy();
+                break;
+            case ValueKind.DoubleHolder:
+                Value = (long)((DoubleHolder)value).atk();
+                break;
+            default:
+                throw new ArgumentOutOfRangeException();
+        }
+        return this;
+    }
+}

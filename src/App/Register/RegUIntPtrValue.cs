@@ -1,0 +1,91 @@
+using System;
+
+/// <summary>
+/// ネイティブサイズの符号なし整数値を保持する項目を表します。
+/// </summary>
+internal sealed class NativeIntValue : MemberBase
+{
+    /// <summary>
+    /// 整数値を取得または設定します。
+    /// </summary>
+    public nuint Value { get; set; }
+
+    /// <summary>
+    /// このインスタンスの値のコピーである新しいオブジェクトを作成します。
+    /// </summary>
+    /// <returns>これのコピーである新しいオブジェクト。</returns>
+    public override MemberBase Copy()
+    {
+        var a = new NativeIntValue();
+        a.Value = Value;
+        a.ge(ge());
+        return a;
+    }
+
+    public override object ToObject()
+    {
+        return Value;
+    }
+
+    public override void Assign(object a)
+    {
+        Value = (nuint)a;
+    }
+
+    /// <summary>
+    /// このオブジェクトが表す値の種類を取得します。
+    /// </summary>
+    public override ValueKind Kind
+    {
+        get { return ValueKind.NativeInt; }
+    }
+
+    /// <summary>
+    /// このオブジェクトの値を他の値で更新します。
+    /// </summary>
+    /// <param name="value">インスタンスの現在の値を更新するのに使用する値。</param>
+    /// <returns>更新されたこのオブジェクト。</returns>
+    public override MemberBase Merge(MemberBase value)
+    {
+        ge(value.ge());
+        switch (value.Kind)
+        {
+            case ValueKind.NativeInt:
+                Value = ((NativeIntValue)value).Value;
+                break;
+            case ValueKind.Byte:
+                Value = (uint)((ByteValue)value).GetValue();
+                break;
+            case ValueKind.UInt:
+                Value = (nuint)(ulong)((UIntValue)value).xx();
+                break;
+            case ValueKind.UShort:
+                Value = (uint)((UShortValue)value).Code;
+                break;
+            case ValueKind.Double:
+                Value = (nuint)((DoubleValue)value).axa();
+                break;
+            case ValueKind.Long:
+                Value = (nuint)(ulong)((LongValue)value).Value;
+                break;
+            case ValueKind.UInt64:
+                Value = (nuint)((UInt64Value)value).GetValue();
+                break;
+            case ValueKind.Decimal:
+                Value = (nuint)((DecimalValue)value).bca();
+                break;
+            case ValueKind.FloatHolder:
+                Value = (nuint)(ulong)((FloatHolder)value).awy();
+                break;
+            case ValueKind.DoubleHolder:
+                Value = (nuint)(ulong)((DoubleHolder)value).atk();
+                break;
+            case ValueKind.Enum:
+                Value = new UIntPtr(Convert.ToUInt64((object)((EnumHolder)value).ady()));
+                break;
+            default:
+                throw new ArgumentOutOfRangeException();
+        }
+        return this;
+    }
+}

@@ -1,0 +1,67 @@
+using System;
+
+internal sealed class DeviceProfile
+{
+    private ConnectionInfo model;
+    private ValueRange range;
+    private Version version;
+
+    public DeviceProfile(ConnectionInfo Model, ValueRange Range, Version FrimwareVersion)
+    {
+        this.Initialize(Model, Range, FrimwareVersion);
+    }
+
+    public byte[] Serialize()
+    {
+        object[] notVirtualInvoke = new object[] { this };
+        return (byte[]) ResourceLoader.GetEngine().RunWithStream(ResourceLoader.GetStream(), "0Y<7(NK'![", notVirtualInvoke);
+    }
+
+    public static DeviceProfile Deserialize(IStreamBuffer bytes)
+    {
+        object[] objArray1 = new object[] { bytes };
+        return (DeviceProfile) ResourceLoader.GetEngine().RunWithStream(ResourceLoader.GetStream(), "rj@ZFNK'![", objArray1);
+    }
+
+    private void Initialize(ConnectionInfo Model, ValueRange Range, Version FrimwareVersion)
+    {
+        object[] notVirtualInvoke = new object[] { this, Model, Range, FrimwareVersion };
+        ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "&%IOYNK'![", notVirtualInvoke);
+    }
+
+    public ConnectionInfo Model
+    {
+        get
+        {
+            return this.model;
+        }
+        set
+        {
+            this.model = value;
+        }
+    }
+
+    public ValueRange Range
+    {
+        get
+        {
+            return this.range;
+        }
+        set
+        {
+            this.range = value;
+        }
+    }
+
+    public Version FrimwareVersion
+    {
+        get
+        {
+            return this.version;
+        }
+        set
+        {
+            this.version = value;
+        }
+    }
+}

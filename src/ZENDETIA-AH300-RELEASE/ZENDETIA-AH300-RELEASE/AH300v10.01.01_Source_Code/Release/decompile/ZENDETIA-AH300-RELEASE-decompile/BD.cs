@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+
+internal sealed class ValueRange : IEquatable<ValueRange>
+{
+	private string mark;
+
+	private int minimum;
+
+	private int maximum;
+
+	private static List<ValueRange> ranges;
+
+	public string Mark
+	{
+		get
+		{
+			return mark;
+		}
+	}
+
+	public int Minimum
+	{
+		get
+		{
+			return minimum;
+		}
+	}
+
+	public int Maximum
+	{
+		get
+		{
+			return maximum;
+		}
+	}
+
+	public string Description
+	{
+		get
+		{
+			return string.Concat(minimum, '-', maximum, '(', mark, ')');
+		}
+	}
+
+	public static ValueRange RangeV
+	{
+		get
+		{
+			return new ValueRange(ResourceStrings.GetString(-1286317111), 136, 174);
+		}
+	}
+
+	public static ValueRange RangeM
+	{
+		get
+		{
+			return new ValueRange(ResourceStrings.GetString(-1286317119), 350, 390);
+		}
+	}
+
+	public static ValueRange RangeU
+	{
+		get
+		{
+			return new ValueRange(ResourceStrings.GetString(-1286317063), 400, 480);
+		}
+	}
+
+	public static ValueRange RangeUH
+	{
+		get
+		{
+			return new ValueRange(ResourceStrings.GetString(-1286317071), 450, 520);
+		}
+	}
+
+	public ValueRange(string mark, int minimum, int maximum)
+	{
+		Initialize(maximum, minimum, mark);
+	}
+
+	static ValueRange()
+	{
+		ResourceLoader.aqo().bwp(ResourceLoader.aqp(), "na;<rNK'![", null);
+	}
+
+	public override string ToString()
+	{
+		object[] args = new object[1] { this };
+		return (string)ResourceLoader.aqo().bft(ResourceLoader.aqp(), "MWp%[NK'![", args);
+	}
+
+	public string Format()
+	{
+		object[] args = new object[1] { this };
+		return (string)ResourceLoader.aqo().bft(ResourceLoader.aqp(), "ETrCBNK'![", args);
+	}
+
+	public bool Contains(decimal value)
+	{
+		object[] args = new object[2] { this, value };
+		return (bool)ResourceLoader.aqo().bft(ResourceLoader.aqp(), "l0+%dNK'![", args);
+	}
+
+	public decimal Clamp(decimal value)
+	{
+		object[] args = new object[2] { this, value };
+		return (decimal)ResourceLoader.aqo().bft(ResourceLoader.aqp(), "@H`W1NK'![", args);
+	}
+
+	public static ValueRange Create(int minimum, int maximum)
+	{
+		object[] args = new object[2] { minimum, maximum };
+		return (ValueRange)ResourceLoader.aqo().bft(ResourceLoader.aqp(), "-0pJMNK'![", args);
+	}
+
+	public bool Equals(ValueRange other)
+	{
+		object[] args = new object[2] { this, other };
+		return (bool)ResourceLoader.aqo().bft(ResourceLoader.aqp(), "0'\\@UNK'![", args);
+	}
+
+	private void Initialize(int maximum, int minimum, string mark)
+	{
+		object[] obj = new object[4] { this, maximum, minimum, mark };
+		ResourceLoader.aqo().bwp(ResourceLoader.aqp(), "?LNf5NK'![", obj);
+	}
+}

@@ -1,0 +1,26 @@
+internal static class ArrayEquality
+{
+	public static bool SequenceEquals(int[] first, int[] second)
+	{
+		if (first == second)
+		{
+			return true;
+		}
+		if (first == null || second == null)
+		{
+			return false;
+		}
+		if (first.Length != second.Length)
+		{
+			return false;
+		}
+		for (int i = 0; i < first.Length; i++)
+		{
+			if (first[i] != second[i])
+			{
+				return false;
+			}
+		}
+		return true;
+	}
+}

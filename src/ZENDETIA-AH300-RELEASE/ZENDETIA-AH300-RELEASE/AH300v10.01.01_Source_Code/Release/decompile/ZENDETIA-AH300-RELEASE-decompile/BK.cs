@@ -1,0 +1,113 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+using BFDX.Windows.Forms;
+
+public sealed class MainForm5 : Form
+{
+	private int firstValue;
+
+	private int secondValue;
+
+	private List<ap> firstItems;
+
+	private List<ap> secondItems;
+
+	private IContainer components;
+
+	private TableLayoutPanel tableLayoutPanel;
+
+	private Label label1;
+
+	private Label label2;
+
+	private Label label3;
+
+	private Label label4;
+
+	private CheckBox checkBox;
+
+	private ComboBox comboBox1;
+
+	private ComboBox comboBox2;
+
+	private ComboBox comboBox3;
+
+	private ExNumericUpDown numericUpDown;
+
+	public MainForm5()
+	{
+		InitializeFields(ref firstItems, ref secondItems);
+		InitializeForm();
+	}
+
+	private void MainForm5_FormClosing(object sender, FormClosingEventArgs e)
+	{
+		ResourceLoader.aqo().bwp(ResourceLoader.aqp(), "M&)&2NK'![", new object[3] { this, sender, e });
+	}
+
+	private void RefreshControls()
+	{
+		ResourceLoader.aqo().bwp(ResourceLoader.aqp(), "2tW&iNK'![", new object[1] { this });
+	}
+
+	private List<ap> BuildFirstItems()
+	{
+		return (List<ap>)ResourceLoader.aqo().bft(ResourceLoader.aqp(), "=:pLQNK'![", new object[1] { this });
+	}
+
+	private List<ap> BuildSecondItems()
+	{
+		return (List<ap>)ResourceLoader.aqo().bft(ResourceLoader.aqp(), "YnN(WNK'![", new object[1] { this });
+	}
+
+	private void FillLists()
+	{
+		ResourceLoader.aqo().bwp(ResourceLoader.aqp(), "dIN6WNK'![", new object[1] { this });
+	}
+
+	private void MainForm5_Load(object sender, EventArgs e)
+	{
+		ResourceLoader.aqo().bwp(ResourceLoader.aqp(), "<\"b.NNK'![", new object[3] { this, sender, e });
+	}
+
+	private void LoadSettings()
+	{
+		ResourceLoader.aqo().bwp(ResourceLoader.aqp(), "d0P\\lNK'![", new object[1] { this });
+	}
+
+	private void SaveSettings()
+	{
+		ResourceLoader.aqo().bwp(ResourceLoader.aqp(), "_?u6_NK'![", new object[1] { this });
+	}
+
+	protected override void Dispose(bool disposing)
+	{
+		ResourceLoader.aqo().bwp(ResourceLoader.aqp(), "MCa^INK'![", new object[2] { this, disposing });
+	}
+
+	private void InitializeComponent()
+	{
+		ResourceLoader.aqo().bwp(ResourceLoader.aqp(), "[/l5INK'![", new object[1] { this });
+	}
+
+	private static void InitializeFields(ref List<ap> first, ref List<ap> second)
+	{
+		object[] args = new object[2] { first, second };
+		try
+		{
+			ResourceLoader.aqo().bwp(ResourceLoader.aqp(), "", args);
+		}
+		finally
+		{
+			first = (List<ap>)args[0];
+			second = (List<ap>)args[1];
+		}
+	}
+
+	private void InitializeForm()
+	{
+		ResourceLoader.aqo().bwp(ResourceLoader.aqp(), "m.H<uNK'![", new object[1] { this });
+	}
+}
