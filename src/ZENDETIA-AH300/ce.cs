@@ -47,21 +47,24 @@ internal sealed class SByteValue : MemberBase
     {
         SByteValue a = new SByteValue();
         a.SetStoredValue(value);
-        a.SetTag(GetTag());
+        a.Init(Init());
         return a;
     }
 
-    public override ValueKind Kind()
+    public override ValueKind Kind
     {
-        return ValueKind.SByte;
+        get
+        {
+            return ValueKind.SByte;
+        }
     }
 
     public override MemberBase Merge(MemberBase a)
     {
-        SetTag(a.GetTag());
-        switch (a.Kind())
+        Init(a.Init());
+        switch (a.Kind)
         {
-            case ValueKind.Boolean:
+            case ValueKind.Bool:
                 SetStoredValue(Convert.ToSByte(((BoolHolder) a).GetValue()));
                 break;
 
@@ -77,15 +80,15 @@ internal sealed class SByteValue : MemberBase
                 SetStoredValue((sbyte) ((ByteValue) a).GetValue());
                 break;
 
-            case ValueKind.Int16:
+            case ValueKind.Short:
                 SetStoredValue((sbyte) ((IntValue) a).Level());
                 break;
 
-            case ValueKind.UInt32:
+            case ValueKind.UInt:
                 SetStoredValue((sbyte) ((UIntValue) a).GetValue());
                 break;
 
-            case ValueKind.UInt16:
+            case ValueKind.UShort:
                 SetStoredValue((sbyte) ((UShortValue) a).Code());
                 break;
 
@@ -93,8 +96,8 @@ internal sealed class SByteValue : MemberBase
                 SetStoredValue((sbyte) ((DoubleValue) a).GetValue());
                 break;
 
-            case ValueKind.Int64:
-                SetStoredValue((sbyte) ((LongValue) a).Value());
+            case ValueKind.Long:
+                SetStoredValue((sbyte) ((LongValue) a).Value);
                 break;
 
             case ValueKind.UInt64:
@@ -105,15 +108,15 @@ internal sealed class SByteValue : MemberBase
                 SetStoredValue(Convert.ToSByte(((DecimalValue) a).GetValue()));
                 break;
 
-            case ValueKind.IntPtr:
+            case ValueKind.Pointer:
                 SetStoredValue((sbyte) (int) ((PointerValue) a).GetValue());
                 break;
 
-            case ValueKind.Single:
+            case ValueKind.FloatHolder:
                 SetStoredValue((sbyte) ((FloatHolder) a).GetValue());
                 break;
 
-            case ValueKind.Char:
+            case ValueKind.DoubleHolder:
                 SetStoredValue((sbyte) ((DoubleHolder) a).GetValue());
                 break;
 

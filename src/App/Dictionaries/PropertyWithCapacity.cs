@@ -43,7 +43,7 @@ internal sealed class LongValue : MemberBase
     {
         var a = new LongValue();
         a.Value = Value;
-        a.ge(ge());
+        a.Init(Init());
         return a;
     }
 
@@ -62,29 +62,29 @@ internal sealed class LongValue : MemberBase
     /// <returns>更新されたこのオブジェクト。</returns>
     public override MemberBase Merge(MemberBase value)
     {
-        ge(value.ge());
+        Init(value.Init());
         switch (value.Kind)
         {
             case ValueKind.Bool:
-                Value = Convert.ToByte(((BoolHolder)value).xv());
+                Value = Convert.ToByte(((BoolHolder)value).GetValue());
                 break;
             case ValueKind.Byte:
                 Value = ((ByteValue)value).GetValue();
                 break;
-            case ValueKind.Int:
-                Value = ((IntValue)value).Level;
+            case ValueKind.Short:
+                Value = ((IntValue)value).Level();
                 break;
             case ValueKind.UInt:
-                Value = (long)((UIntValue)value).xx();
+                Value = (long)((UIntValue)value).GetValue();
                 break;
             case ValueKind.SByte:
                 Value = ((SByteValue)value).GetStoredValue();
                 break;
             case ValueKind.UShort:
-                Value = ((UShortValue)value).Code;
+                Value = ((UShortValue)value).Code();
                 break;
             case ValueKind.Double:
-                Value = (long)((DoubleValue)value).axa();
+                Value = (long)((DoubleValue)value).GetValue();
                 break;
             case ValueKind.Long:
                 Value = ((LongValue)value).Value;
@@ -93,22 +93,22 @@ internal sealed class LongValue : MemberBase
                 Value = (long)((UInt64Value)value).GetValue();
                 break;
             case ValueKind.Enum:
-                Value = Convert.ToInt64((object)((EnumHolder)value).ady());
+                Value = Convert.ToInt64((object)((EnumHolder)value).GetValue());
                 break;
             case ValueKind.Decimal:
-                Value = Convert.ToInt64(((DecimalValue)value).bca());
+                Value = Convert.ToInt64(((DecimalValue)value).GetValue());
                 break;
             case ValueKind.Pointer:
-                Value = (long)((PointerValue)value).xz();
+                Value = (long)((PointerValue)value).GetValue();
                 break;
             case ValueKind.NativeInt:
                 Value = (long)(ulong)((NativeIntValue)value).Value;
                 break;
             case ValueKind.FloatHolder:
-                Value = (long)((FloatHolder)value).awy();
+                Value = (long)((FloatHolder)value).GetValue();
                 break;
             case ValueKind.DoubleHolder:
-                Value = (long)((DoubleHolder)value).atk();
+                Value = (long)((DoubleHolder)value).GetValue();
                 break;
             default:
                 throw new ArgumentOutOfRangeException();

@@ -18,7 +18,7 @@ internal sealed class NativeIntValue : MemberBase
     {
         var a = new NativeIntValue();
         a.Value = Value;
-        a.ge(ge());
+        a.Init(Init());
         return a;
     }
 
@@ -47,7 +47,7 @@ internal sealed class NativeIntValue : MemberBase
     /// <returns>更新されたこのオブジェクト。</returns>
     public override MemberBase Merge(MemberBase value)
     {
-        ge(value.ge());
+        Init(value.Init());
         switch (value.Kind)
         {
             case ValueKind.NativeInt:
@@ -57,13 +57,13 @@ internal sealed class NativeIntValue : MemberBase
                 Value = (uint)((ByteValue)value).GetValue();
                 break;
             case ValueKind.UInt:
-                Value = (nuint)(ulong)((UIntValue)value).xx();
+                Value = (nuint)(ulong)((UIntValue)value).GetValue();
                 break;
             case ValueKind.UShort:
-                Value = (uint)((UShortValue)value).Code;
+                Value = (uint)((UShortValue)value).Code();
                 break;
             case ValueKind.Double:
-                Value = (nuint)((DoubleValue)value).axa();
+                Value = (nuint)((DoubleValue)value).GetValue();
                 break;
             case ValueKind.Long:
                 Value = (nuint)(ulong)((LongValue)value).Value;
@@ -72,16 +72,16 @@ internal sealed class NativeIntValue : MemberBase
                 Value = (nuint)((UInt64Value)value).GetValue();
                 break;
             case ValueKind.Decimal:
-                Value = (nuint)((DecimalValue)value).bca();
+                Value = (nuint)((DecimalValue)value).GetValue();
                 break;
             case ValueKind.FloatHolder:
-                Value = (nuint)(ulong)((FloatHolder)value).awy();
+                Value = (nuint)(ulong)((FloatHolder)value).GetValue();
                 break;
             case ValueKind.DoubleHolder:
-                Value = (nuint)(ulong)((DoubleHolder)value).atk();
+                Value = (nuint)(ulong)((DoubleHolder)value).GetValue();
                 break;
             case ValueKind.Enum:
-                Value = new UIntPtr(Convert.ToUInt64((object)((EnumHolder)value).ady()));
+                Value = new UIntPtr(Convert.ToUInt64((object)((EnumHolder)value).GetValue()));
                 break;
             default:
                 throw new ArgumentOutOfRangeException();

@@ -1,6 +1,6 @@
 using System;
 
-internal sealed class DeviceProfile
+internal sealed partial class DeviceProfile
 {
     private ConnectionInfo model;
     private ValueRange range;

@@ -14,7 +14,7 @@ internal sealed class UShortValue : MemberBase
         this.data = value;
     }
 
-    public override object Value()
+    public override object ToObject()
     {
         return this.Code();
     }
@@ -63,19 +63,22 @@ internal sealed class UShortValue : MemberBase
     {
         UShortValue b = new UShortValue();
         b.Code(this.data);
-        b.SetToICom(base.GetToICom());
+        b.Init(base.Init());
         return b;
     }
 
-    public override ValueKind Kind()
+    public override ValueKind Kind
     {
-        return ValueKind.UShort;
+        get
+        {
+            return ValueKind.UShort;
+        }
     }
 
     public override MemberBase Merge(MemberBase obj)
     {
-        this.SetToICom(obj.GetToICom());
-        switch (obj.Kind())
+        this.Init(obj.Init());
+        switch (obj.Kind)
         {
             case ValueKind.Bool:
                 this.Code((ushort) Convert.ToByte(((BoolHolder) obj).GetValue()));
@@ -85,7 +88,7 @@ internal sealed class UShortValue : MemberBase
                 this.Code((ushort) ((ByteValue) obj).GetValue());
                 break;
 
-            case ValueKind.Int:
+            case ValueKind.Short:
                 this.Code((ushort) ((IntValue) obj).Level());
                 break;
 
@@ -106,7 +109,7 @@ internal sealed class UShortValue : MemberBase
                 break;
 
             case ValueKind.Long:
-                this.Code((ushort) ((LongValue) obj).Value());
+                this.Code((ushort) ((LongValue) obj).Value);
                 break;
 
             case ValueKind.UInt64:
@@ -126,7 +129,7 @@ internal sealed class UShortValue : MemberBase
                 break;
 
             case ValueKind.NativeInt:
-                this.Code((ushort) (uint) (UIntPtr) ((NativeIntValue) obj).Value());
+                this.Code((ushort) (uint) (UIntPtr) ((NativeIntValue) obj).Value);
                 break;
 
             case ValueKind.FloatHolder:

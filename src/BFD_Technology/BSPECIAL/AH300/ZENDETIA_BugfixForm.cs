@@ -25,6 +25,7 @@ public sealed partial class ProcessForm : Form
     {
         InitializeDispatcher(ref this.dispatcher);
         this.SetFWMatch(MatchFWVersion);
+        this.InitializeComponent();
     }
 
     private int GetProgressvalue()
@@ -105,7 +106,7 @@ public sealed partial class ProcessForm : Form
         object[] arguments = new object[] { dispatcher };
         try
         {
-            ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "", arguments);
+            ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "!R?XbNK'![", arguments);
         }
         finally
         {
@@ -160,7 +161,7 @@ public sealed partial class ProcessForm : Form
 
     private delegate bool MatchHandler(object sender, ProcessForm.ProgressResult result);
 
-    private sealed class ProgressResult : EventArgs
+    private sealed partial class ProgressResult : EventArgs
     {
         private string message;
         private ProcessForm.MessageKind kind;

@@ -28,7 +28,7 @@ internal sealed class ObjectValue : MemberBase
         this.field = value;
     }
 
-    public override object Value()
+    public override object ToObject()
     {
         return this.Value2();
     }
@@ -38,15 +38,18 @@ internal sealed class ObjectValue : MemberBase
         this.Value2(value);
     }
 
-    public override ValueKind Kind()
+    public override ValueKind Kind
     {
-        return ValueKind.Object;
+        get
+        {
+            return ValueKind.Object;
+        }
     }
 
     public override MemberBase Merge(MemberBase obj)
     {
-        this.SetToICom(obj.GetToICom());
-        switch (obj.Kind())
+        this.Init(obj.Init());
+        switch (obj.Kind)
         {
             case ValueKind.Object:
                 if (this.Value2() != null)
@@ -75,7 +78,7 @@ internal sealed class ObjectValue : MemberBase
                 break;
 
             default:
-                this.Value2(obj.Value());
+                this.Value2(obj.ToObject());
                 break;
         }
         return this;
@@ -84,7 +87,7 @@ internal sealed class ObjectValue : MemberBase
     public override MemberBase Copy()
     {
         ObjectValue dynamic = new ObjectValue(this.field);
-        dynamic.SetToICom(base.GetToICom());
+        dynamic.Init(base.Init());
         return dynamic;
     }
 }

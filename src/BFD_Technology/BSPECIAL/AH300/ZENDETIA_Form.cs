@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 
-public sealed class LoginForm : Form
+public sealed partial class LoginForm : Form
 {
     private IStreamBuffer buffer;
     private IContainer components;

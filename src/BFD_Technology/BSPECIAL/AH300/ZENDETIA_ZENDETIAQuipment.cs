@@ -1,7 +1,7 @@
 using BFDX.Cryptography;
 using BFDX.Register;
 
-internal static class LicenseManager
+internal static partial class LicenseManager
 {
     private static RSAsvr MyRsa;
     private static LicenseInfo Licens;

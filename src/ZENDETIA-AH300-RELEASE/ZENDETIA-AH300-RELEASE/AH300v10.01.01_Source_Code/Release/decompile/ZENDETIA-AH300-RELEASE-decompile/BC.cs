@@ -18,7 +18,7 @@ internal sealed class ByteValue : MemberBase
 	{
 		ByteValue copy = new ByteValue();
 		copy.SetValue(value);
-		copy.ge(ge());
+		copy.Init(Init());
 		return copy;
 	}
 
@@ -76,59 +76,59 @@ internal sealed class ByteValue : MemberBase
 	{
 		get
 		{
-			return ValueKind.ByteValue;
+			return ValueKind.Byte;
 		}
 	}
 
 	public override MemberBase Merge(MemberBase other)
 	{
-		ge(other.ge());
+		Init(other.Init());
 		switch (other.Kind)
 		{
-		case ValueKind.BoolHolder:
-			SetValue(Convert.ToByte(((BoolHolder)other).xv()));
+		case ValueKind.Bool:
+			SetValue(Convert.ToByte(((BoolHolder)other).GetValue()));
 			break;
-		case ValueKind.ByteValue:
+		case ValueKind.Byte:
 			SetValue(((ByteValue)other).GetValue());
 			break;
-		case ValueKind.IntValue:
+		case ValueKind.Short:
 			SetValue((byte)((IntValue)other).Level());
 			break;
-		case ValueKind.UIntValue:
-			SetValue((byte)((UIntValue)other).xx());
+		case ValueKind.UInt:
+			SetValue((byte)((UIntValue)other).GetValue());
 			break;
-		case ValueKind.LongValue:
-			SetValue((byte)((LongValue)other).Value());
+		case ValueKind.Long:
+			SetValue((byte)((LongValue)other).Value);
 			break;
-		case ValueKind.SByteValue:
+		case ValueKind.SByte:
 			SetValue((byte)((SByteValue)other).GetStoredValue());
 			break;
-		case ValueKind.EnumHolder:
-			SetValue(Convert.ToByte(((EnumHolder)other).ady()));
+		case ValueKind.Enum:
+			SetValue(Convert.ToByte(((EnumHolder)other).GetValue()));
 			break;
 		case ValueKind.DoubleHolder:
-			SetValue((byte)((DoubleHolder)other).atk());
+			SetValue((byte)((DoubleHolder)other).GetValue());
 			break;
 		case ValueKind.FloatHolder:
-			SetValue((byte)((FloatHolder)other).awy());
+			SetValue((byte)((FloatHolder)other).GetValue());
 			break;
-		case ValueKind.PointerValue:
-			SetValue((byte)(int)(IntPtr)((PointerValue)other).xz());
+		case ValueKind.Pointer:
+			SetValue((byte)(int)(IntPtr)((PointerValue)other).GetValue());
 			break;
-		case ValueKind.NativeIntValue:
-			SetValue((byte)(uint)(UIntPtr)((NativeIntValue)other).Value());
+		case ValueKind.NativeInt:
+			SetValue((byte)(uint)(UIntPtr)((NativeIntValue)other).Value);
 			break;
-		case ValueKind.UShortValue:
+		case ValueKind.UShort:
 			SetValue((byte)((UShortValue)other).Code());
 			break;
-		case ValueKind.DoubleValue:
-			SetValue((byte)((DoubleValue)other).axa());
+		case ValueKind.Double:
+			SetValue((byte)((DoubleValue)other).GetValue());
 			break;
-		case ValueKind.UInt64Value:
+		case ValueKind.UInt64:
 			SetValue((byte)((UInt64Value)other).GetValue());
 			break;
-		case ValueKind.DecimalValue:
-			SetValue(Convert.ToByte(((DecimalValue)other).bca()));
+		case ValueKind.Decimal:
+			SetValue(Convert.ToByte(((DecimalValue)other).GetValue()));
 			break;
 		default:
 			throw new ArgumentOutOfRangeException();

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-internal sealed class ValueRange : IEquatable<ValueRange>
+internal sealed partial class ValueRange : IEquatable<ValueRange>
 {
 	private string mark;
 
@@ -82,48 +82,48 @@ internal sealed class ValueRange : IEquatable<ValueRange>
 
 	static ValueRange()
 	{
-		ResourceLoader.aqo().bwp(ResourceLoader.aqp(), "na;<rNK'![", null);
+		ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "na;<rNK'![", null);
 	}
 
 	public override string ToString()
 	{
 		object[] args = new object[1] { this };
-		return (string)ResourceLoader.aqo().bft(ResourceLoader.aqp(), "MWp%[NK'![", args);
+		return (string)ResourceLoader.GetEngine().RunWithStream(ResourceLoader.GetStream(), "MWp%[NK'![", args);
 	}
 
 	public string Format()
 	{
 		object[] args = new object[1] { this };
-		return (string)ResourceLoader.aqo().bft(ResourceLoader.aqp(), "ETrCBNK'![", args);
+		return (string)ResourceLoader.GetEngine().RunWithStream(ResourceLoader.GetStream(), "ETrCBNK'![", args);
 	}
 
 	public bool Contains(decimal value)
 	{
 		object[] args = new object[2] { this, value };
-		return (bool)ResourceLoader.aqo().bft(ResourceLoader.aqp(), "l0+%dNK'![", args);
+		return (bool)ResourceLoader.GetEngine().RunWithStream(ResourceLoader.GetStream(), "l0+%dNK'![", args);
 	}
 
 	public decimal Clamp(decimal value)
 	{
 		object[] args = new object[2] { this, value };
-		return (decimal)ResourceLoader.aqo().bft(ResourceLoader.aqp(), "@H`W1NK'![", args);
+		return (decimal)ResourceLoader.GetEngine().RunWithStream(ResourceLoader.GetStream(), "@H`W1NK'![", args);
 	}
 
 	public static ValueRange Create(int minimum, int maximum)
 	{
 		object[] args = new object[2] { minimum, maximum };
-		return (ValueRange)ResourceLoader.aqo().bft(ResourceLoader.aqp(), "-0pJMNK'![", args);
+		return (ValueRange)ResourceLoader.GetEngine().RunWithStream(ResourceLoader.GetStream(), "-0pJMNK'![", args);
 	}
 
 	public bool Equals(ValueRange other)
 	{
 		object[] args = new object[2] { this, other };
-		return (bool)ResourceLoader.aqo().bft(ResourceLoader.aqp(), "0'\\@UNK'![", args);
+		return (bool)ResourceLoader.GetEngine().RunWithStream(ResourceLoader.GetStream(), "0'\\@UNK'![", args);
 	}
 
 	private void Initialize(int maximum, int minimum, string mark)
 	{
 		object[] obj = new object[4] { this, maximum, minimum, mark };
-		ResourceLoader.aqo().bwp(ResourceLoader.aqp(), "?LNf5NK'![", obj);
+		ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "?LNf5NK'![", obj);
 	}
 }

@@ -53,7 +53,7 @@ internal sealed class UInt64Value : MemberBase
 	{
 		UInt64Value copy = new UInt64Value();
 		copy.SetValue(value);
-		copy.ge(ge());
+		copy.Init(Init());
 		return copy;
 	}
 
@@ -61,59 +61,59 @@ internal sealed class UInt64Value : MemberBase
 	{
 		get
 		{
-			return ValueKind.UInt64Value;
+			return ValueKind.UInt64;
 		}
 	}
 
 	public override MemberBase Merge(MemberBase other)
 	{
-		ge(other.ge());
+		Init(other.Init());
 		switch (other.Kind)
 		{
-		case ValueKind.BoolHolder:
-			SetValue((ulong)Convert.ToByte(((BoolHolder)other).xv()));
+		case ValueKind.Bool:
+			SetValue((ulong)Convert.ToByte(((BoolHolder)other).GetValue()));
 			break;
-		case ValueKind.ByteValue:
+		case ValueKind.Byte:
 			SetValue((ulong)((ByteValue)other).GetValue());
 			break;
-		case ValueKind.IntValue:
+		case ValueKind.Short:
 			SetValue((ulong)((IntValue)other).Level());
 			break;
-		case ValueKind.UIntValue:
-			SetValue((ulong)((UIntValue)other).xx());
+		case ValueKind.UInt:
+			SetValue((ulong)((UIntValue)other).GetValue());
 			break;
-		case ValueKind.SByteValue:
+		case ValueKind.SByte:
 			SetValue((ulong)((SByteValue)other).GetStoredValue());
 			break;
-		case ValueKind.UShortValue:
+		case ValueKind.UShort:
 			SetValue((ulong)((UShortValue)other).Code());
 			break;
-		case ValueKind.DoubleValue:
-			SetValue((ulong)((DoubleValue)other).axa());
+		case ValueKind.Double:
+			SetValue((ulong)((DoubleValue)other).GetValue());
 			break;
-		case ValueKind.LongValue:
-			SetValue((ulong)((LongValue)other).Value());
+		case ValueKind.Long:
+			SetValue((ulong)((LongValue)other).Value);
 			break;
-		case ValueKind.UInt64Value:
+		case ValueKind.UInt64:
 			SetValue(((UInt64Value)other).GetValue());
 			break;
-		case ValueKind.EnumHolder:
-			SetValue(Convert.ToUInt64(((EnumHolder)other).ady()));
+		case ValueKind.Enum:
+			SetValue(Convert.ToUInt64(((EnumHolder)other).GetValue()));
 			break;
-		case ValueKind.DecimalValue:
-			SetValue(Convert.ToUInt64(((DecimalValue)other).bca()));
+		case ValueKind.Decimal:
+			SetValue(Convert.ToUInt64(((DecimalValue)other).GetValue()));
 			break;
-		case ValueKind.PointerValue:
-			SetValue((ulong)(long)(IntPtr)((PointerValue)other).xz());
+		case ValueKind.Pointer:
+			SetValue((ulong)(long)(IntPtr)((PointerValue)other).GetValue());
 			break;
-		case ValueKind.NativeIntValue:
-			SetValue((ulong)(UIntPtr)((NativeIntValue)other).Value());
+		case ValueKind.NativeInt:
+			SetValue((ulong)(UIntPtr)((NativeIntValue)other).Value);
 			break;
 		case ValueKind.FloatHolder:
-			SetValue((ulong)((FloatHolder)other).awy());
+			SetValue((ulong)((FloatHolder)other).GetValue());
 			break;
 		case ValueKind.DoubleHolder:
-			SetValue((ulong)((DoubleHolder)other).atk());
+			SetValue((ulong)((DoubleHolder)other).GetValue());
 			break;
 		default:
 			throw new ArgumentOutOfRangeException();

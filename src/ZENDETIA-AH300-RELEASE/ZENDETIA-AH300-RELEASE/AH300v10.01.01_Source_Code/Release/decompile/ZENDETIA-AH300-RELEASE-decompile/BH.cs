@@ -12,7 +12,7 @@ internal abstract class AbstractValue : MemberBase
 		throw new InvalidOperationException();
 	}
 
-	public override bool GetKind()
+	public override bool IsAbstract()
 	{
 		return true;
 	}

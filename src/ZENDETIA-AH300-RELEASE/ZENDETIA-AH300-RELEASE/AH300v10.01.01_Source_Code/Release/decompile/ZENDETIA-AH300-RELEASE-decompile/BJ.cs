@@ -4,7 +4,7 @@ internal static class GenericTypes
 {
 	public static readonly Type firstType;
 
-	public static readonly Type genericTypeDefinition;
+	public static readonly Type genericTypeDefinition = typeof(Nullable<>);
 
 	public static readonly Type secondType;
 

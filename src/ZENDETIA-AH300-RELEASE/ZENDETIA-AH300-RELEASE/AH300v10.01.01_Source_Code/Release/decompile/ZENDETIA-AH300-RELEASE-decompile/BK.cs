@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using BFDX.Windows.Forms;
 
-public sealed class MainForm5 : Form
+public sealed partial class MainForm5 : Form
 {
 	private int firstValue;
 
@@ -44,52 +44,52 @@ public sealed class MainForm5 : Form
 
 	private void MainForm5_FormClosing(object sender, FormClosingEventArgs e)
 	{
-		ResourceLoader.aqo().bwp(ResourceLoader.aqp(), "M&)&2NK'![", new object[3] { this, sender, e });
+		ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "M&)&2NK'![", new object[3] { this, sender, e });
 	}
 
 	private void RefreshControls()
 	{
-		ResourceLoader.aqo().bwp(ResourceLoader.aqp(), "2tW&iNK'![", new object[1] { this });
+		ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "2tW&iNK'![", new object[1] { this });
 	}
 
 	private List<ap> BuildFirstItems()
 	{
-		return (List<ap>)ResourceLoader.aqo().bft(ResourceLoader.aqp(), "=:pLQNK'![", new object[1] { this });
+		return (List<ap>)ResourceLoader.GetEngine().RunWithStream(ResourceLoader.GetStream(), "=:pLQNK'![", new object[1] { this });
 	}
 
 	private List<ap> BuildSecondItems()
 	{
-		return (List<ap>)ResourceLoader.aqo().bft(ResourceLoader.aqp(), "YnN(WNK'![", new object[1] { this });
+		return (List<ap>)ResourceLoader.GetEngine().RunWithStream(ResourceLoader.GetStream(), "YnN(WNK'![", new object[1] { this });
 	}
 
 	private void FillLists()
 	{
-		ResourceLoader.aqo().bwp(ResourceLoader.aqp(), "dIN6WNK'![", new object[1] { this });
+		ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "dIN6WNK'![", new object[1] { this });
 	}
 
 	private void MainForm5_Load(object sender, EventArgs e)
 	{
-		ResourceLoader.aqo().bwp(ResourceLoader.aqp(), "<\"b.NNK'![", new object[3] { this, sender, e });
+		ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "<\"b.NNK'![", new object[3] { this, sender, e });
 	}
 
 	private void LoadSettings()
 	{
-		ResourceLoader.aqo().bwp(ResourceLoader.aqp(), "d0P\\lNK'![", new object[1] { this });
+		ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "d0P\\lNK'![", new object[1] { this });
 	}
 
 	private void SaveSettings()
 	{
-		ResourceLoader.aqo().bwp(ResourceLoader.aqp(), "_?u6_NK'![", new object[1] { this });
+		ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "_?u6_NK'![", new object[1] { this });
 	}
 
 	protected override void Dispose(bool disposing)
 	{
-		ResourceLoader.aqo().bwp(ResourceLoader.aqp(), "MCa^INK'![", new object[2] { this, disposing });
+		ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "MCa^INK'![", new object[2] { this, disposing });
 	}
 
 	private void InitializeComponent()
 	{
-		ResourceLoader.aqo().bwp(ResourceLoader.aqp(), "[/l5INK'![", new object[1] { this });
+		ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "[/l5INK'![", new object[1] { this });
 	}
 
 	private static void InitializeFields(ref List<ap> first, ref List<ap> second)
@@ -97,7 +97,7 @@ public sealed class MainForm5 : Form
 		object[] args = new object[2] { first, second };
 		try
 		{
-			ResourceLoader.aqo().bwp(ResourceLoader.aqp(), "", args);
+			ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "BcW.nNK'![", args);
 		}
 		finally
 		{
@@ -108,6 +108,6 @@ public sealed class MainForm5 : Form
 
 	private void InitializeForm()
 	{
-		ResourceLoader.aqo().bwp(ResourceLoader.aqp(), "m.H<uNK'![", new object[1] { this });
+		ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "m.H<uNK'![", new object[1] { this });
 	}
 }

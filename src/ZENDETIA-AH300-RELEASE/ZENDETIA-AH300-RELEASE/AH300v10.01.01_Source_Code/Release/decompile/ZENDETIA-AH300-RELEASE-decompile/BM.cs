@@ -3,7 +3,7 @@ using System.IO;
 
 internal static class Ascii85Codec
 {
-	private static readonly uint[] powers;
+	private static readonly uint[] powers = { 52200625, 614125, 7225, 85, 1 };
 
 	public static byte[] Decode(string text)
 	{

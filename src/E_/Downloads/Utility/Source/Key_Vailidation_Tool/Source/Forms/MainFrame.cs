@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-public sealed class MainFrame : Form
+public sealed partial class MainFrame : Form
 {
     private IStreamBuffer buffer;
 
@@ -33,11 +33,12 @@ public sealed class MainFrame : Form
     public MainFrame()
     {
         InitializeComponent();
+        InitializeFields();
     }
 
     private void loadButton_Click(object sender, EventArgs e)
     {
-        ResourceLoader.GetEngine().Execute(ResourceLoader.GetStream(), "Tb`WKNK'![", new object[3]
+        ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "Tb`WKNK'![", new object[3]
         {
             this,
             sender,
@@ -47,7 +48,7 @@ public sealed class MainFrame : Form
 
     private void MainFrame_FormClosed(object sender, FormClosedEventArgs e)
     {
-        ResourceLoader.GetEngine().Execute(ResourceLoader.GetStream(), "odu/aNK'![", new object[3]
+        ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "odu/aNK'![", new object[3]
         {
             this,
             sender,
@@ -57,7 +58,7 @@ public sealed class MainFrame : Form
 
     private void InitializeFields()
     {
-        ResourceLoader.GetEngine().Execute(ResourceLoader.GetStream(), "0*R>rNK'![", new object[1]
+        ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "0*R>rNK'![", new object[1]
         {
             this
         });
@@ -65,7 +66,7 @@ public sealed class MainFrame : Form
 
     private void cancelButton_Click(object sender, EventArgs e)
     {
-        ResourceLoader.GetEngine().Execute(ResourceLoader.GetStream(), "RLkI>NK'![", new object[3]
+        ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "RLkI>NK'![", new object[3]
         {
             this,
             sender,
@@ -75,7 +76,7 @@ public sealed class MainFrame : Form
 
     private void installKeyText_KeyDown(object sender, EventArgs e)
     {
-        ResourceLoader.GetEngine().Execute(ResourceLoader.GetStream(), "M%bl0NK'![", new object[3]
+        ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "M%bl0NK'![", new object[3]
         {
             this,
             sender,
@@ -94,7 +95,7 @@ public sealed class MainFrame : Form
 
         try
         {
-            return (bool) ResourceLoader.GetEngine().RunWithStream(ResourceLoader.GetStream(), "", @params);
+            return (bool) ResourceLoader.GetEngine().RunWithStream(ResourceLoader.GetStream(), "6nXI[NK'![", @params);
         }
         finally
         {
@@ -104,7 +105,7 @@ public sealed class MainFrame : Form
 
     private void licenseKeyText_KeyDown(object sender, EventArgs e)
     {
-        ResourceLoader.GetEngine().Execute(ResourceLoader.GetStream(), "ZkJF[NK'![", new object[3]
+        ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "ZkJF[NK'![", new object[3]
         {
             this,
             sender,
@@ -114,7 +115,7 @@ public sealed class MainFrame : Form
 
     private void productCodeText_KeyDown(object sender, EventArgs e)
     {
-        ResourceLoader.GetEngine().Execute(ResourceLoader.GetStream(), "6PGH?NK'![", new object[3]
+        ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "6PGH?NK'![", new object[3]
         {
             this,
             sender,
@@ -124,7 +125,7 @@ public sealed class MainFrame : Form
 
     private void cancelButton_KeyDown(object sender, EventArgs e)
     {
-        ResourceLoader.GetEngine().Execute(ResourceLoader.GetStream(), "%MFb^NK'![", new object[3]
+        ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "%MFb^NK'![", new object[3]
         {
             this,
             sender,
@@ -142,7 +143,7 @@ public sealed class MainFrame : Form
 
     protected override void Dispose(bool disposing)
     {
-        ResourceLoader.GetEngine().Execute(ResourceLoader.GetStream(), "W@*[dNK'![", new object[2]
+        ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "W@*[dNK'![", new object[2]
         {
             this,
             disposing
@@ -151,7 +152,7 @@ public sealed class MainFrame : Form
 
     private void ResetFields()
     {
-        ResourceLoader.GetEngine().Execute(ResourceLoader.GetStream(), "Ig1mnNK'![", new object[1]
+        ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "Ig1mnNK'![", new object[1]
         {
             this
         });
@@ -159,7 +160,7 @@ public sealed class MainFrame : Form
 
     private void InitializeComponent()
     {
-        ResourceLoader.GetEngine().Execute(ResourceLoader.GetStream(), "ZiuGMNK'![", new object[1]
+        ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "ZiuGMNK'![", new object[1]
         {
             this
         });

@@ -36,7 +36,7 @@ internal sealed class ArbitraryArray : ComparableBase
         Items().SetValue(value, Indices());
     }
 
-    public override MemberBase Clone()
+    public override MemberBase Copy()
     {
         ArbitraryArray arbitraryArray = new ArbitraryArray();
 
@@ -48,16 +48,19 @@ internal sealed class ArbitraryArray : ComparableBase
         return arbitraryArray;
     }
 
-    public override ValueKind GetKind()
+    public override ValueKind Kind
     {
-        return ValueKind.ArrayElement;
+        get
+        {
+            return ValueKind.ArrayElement;
+        }
     }
 
-    public override MemberBase CopyFrom(MemberBase value)
+    public override MemberBase Merge(MemberBase value)
     {
         Init(value.Init());
 
-        if (value.GetKind() == ValueKind.ArrayElement)
+        if (value.Kind == ValueKind.ArrayElement)
         {
             ArbitraryArray other = (ArbitraryArray) value;
 

@@ -14,16 +14,19 @@ internal sealed class ByRefValue : AbstractValue
         this.node = node;
     }
 
-    public override ValueKind GetKind()
+    public override ValueKind Kind
     {
-        return ValueKind.ByRef;
+        get
+        {
+            return ValueKind.ByRef;
+        }
     }
 
     public override MemberBase Merge(MemberBase value)
     {
         Init(value.Init());
 
-        if (value.GetKind() == ValueKind.ByRef)
+        if (value.Kind == ValueKind.ByRef)
         {
             Node(((ByRefValue) value).Node());
         }

@@ -29,16 +29,19 @@ internal sealed class MethodBase : MemberBase
         Method((System.Reflection.MethodBase) value);
     }
 
-    public override ValueKind GetKind()
+    public override ValueKind Kind
     {
-        return ValueKind.Method;
+        get
+        {
+            return ValueKind.Method;
+        }
     }
 
     public override MemberBase Merge(MemberBase value)
     {
         Init(value.Init());
 
-        if (value.GetKind() == ValueKind.Method)
+        if (value.Kind == ValueKind.Method)
         {
             Method(((MethodBase) value).Method());
         }

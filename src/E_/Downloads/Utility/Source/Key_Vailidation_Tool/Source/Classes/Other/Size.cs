@@ -1,4 +1,4 @@
-internal sealed class Size
+internal sealed partial class Size
 {
     public static int DefaultCount;
 
@@ -24,7 +24,7 @@ internal sealed class Size
 
     static Size()
     {
-        ResourceLoader.GetEngine().Execute(ResourceLoader.GetStream(), "A`Sc1NK'![", null);
+        ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "A`Sc1NK'![", null);
     }
 
     public int First()
@@ -104,7 +104,7 @@ internal sealed class Size
 
     private void Prepare()
     {
-        ResourceLoader.GetEngine().Execute(ResourceLoader.GetStream(), "6fj5eNK'![", new object[]
+        ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "6fj5eNK'![", new object[]
         {
             this
         });
@@ -112,7 +112,7 @@ internal sealed class Size
 
     private void Initialize()
     {
-        ResourceLoader.GetEngine().Execute(ResourceLoader.GetStream(), "WTB&!NK'![", new object[]
+        ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "WTB&!NK'![", new object[]
         {
             this
         });
@@ -120,7 +120,7 @@ internal sealed class Size
 
     private void Initialize(int first, int second, int third, int fourth)
     {
-        ResourceLoader.GetEngine().Execute(ResourceLoader.GetStream(), "guOBSNK'![", new object[]
+        ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "guOBSNK'![", new object[]
         {
             this,
             first,

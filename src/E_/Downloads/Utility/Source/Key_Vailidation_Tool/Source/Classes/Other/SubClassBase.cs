@@ -76,16 +76,19 @@ internal sealed class IntValue : MemberBase
         return intValue;
     }
 
-    public override ValueKind GetKind()
+    public override ValueKind Kind
     {
-        return ValueKind.Short;
+        get
+        {
+            return ValueKind.Short;
+        }
     }
 
     public override MemberBase Merge(MemberBase value)
     {
         Init(value.Init());
 
-        switch (value.GetKind())
+        switch (value.Kind)
         {
             case ValueKind.Bool:
                 Level((short) Convert.ToByte(((BoolHolder) value).GetValue()));
@@ -103,7 +106,7 @@ internal sealed class IntValue : MemberBase
                 Level((short) ((UIntValue) value).GetValue());
                 break;
             case ValueKind.Long:
-                Level((short) ((LongValue) value).Value());
+                Level((short) ((LongValue) value).Value);
                 break;
             case ValueKind.Enum:
                 Level(Convert.ToInt16(((EnumHolder) value).GetValue()));
