@@ -1,7 +1,7 @@
 using System.Configuration;
 
 /// <summary>
-/// プログラムの設定です。機器のアドレスとポートはApp.configに、利用者の入力はユーザーの設定に保存されます。
+/// プログラムの設定です。機器のアドレスとポートはApp.configのappSettingsに、利用者の入力はユーザーの設定に保存されます。
 /// </summary>
 internal sealed class ProgramSettings : ApplicationSettingsBase
 {
@@ -12,16 +12,14 @@ internal sealed class ProgramSettings : ApplicationSettingsBase
         get { return defaultInstance; }
     }
 
-    [ApplicationScopedSetting]
     public string DeviceAddress
     {
-        get { return (string) this["DeviceAddress"]; }
+        get { return ConfigurationManager.AppSettings["DeviceAddress"]; }
     }
 
-    [ApplicationScopedSetting]
     public int DevicePort
     {
-        get { return (int) this["DevicePort"]; }
+        get { return int.Parse(ConfigurationManager.AppSettings["DevicePort"]); }
     }
 
     [UserScopedSetting, DefaultSettingValue("")]
