@@ -9,6 +9,8 @@ public sealed partial class SettingsForm2
     private static readonly string[] comboProperties = { "Priority", "Offset", "Limit", "Threshold", "Capacity", "Depth", "TimeoutSeconds", "Level" };
     private static readonly string[] numericProperties = { "PageSize", "PageLimit", "RetryCount", "MaxEntries", "BatchSize" };
     private Settings2 settings;
+    private ComboBox[] combos;
+    private ExNumericUpDown[] numerics;
 
     /// <summary>
     /// 表示する設定です。-1 は未設定で、空欄として表示されます。
@@ -24,16 +26,6 @@ public sealed partial class SettingsForm2
             settings = value;
             RefreshControls();
         }
-    }
-
-    private ComboBox[] Combos()
-    {
-        return new[] { comboBox1, comboBox2, comboBox3, comboBox4, comboBox5, comboBox6, comboBox7, comboBox8 };
-    }
-
-    private ExNumericUpDown[] Numerics()
-    {
-        return new[] { numericUpDown1, numericUpDown2, numericUpDown3, numericUpDown4, numericUpDown5 };
     }
 
     private static PropertyInfo Property(string name)
@@ -73,6 +65,8 @@ public sealed partial class SettingsForm2
         numericUpDown3 = new ExNumericUpDown();
         numericUpDown4 = new ExNumericUpDown();
         numericUpDown5 = new ExNumericUpDown();
+        combos = new[] { comboBox1, comboBox2, comboBox3, comboBox4, comboBox5, comboBox6, comboBox7, comboBox8 };
+        numerics = new[] { numericUpDown1, numericUpDown2, numericUpDown3, numericUpDown4, numericUpDown5 };
         Label[] labels = { label1, label2, label3, label4, label5, label6, label7, label8, label9, label10, label11, label12, label13, label14 };
         Control[] editors = new Control[14];
         string[] names = new string[14];
@@ -81,17 +75,17 @@ public sealed partial class SettingsForm2
         textBox1.TextChanged += Control_Changed;
         for (int i = 0; i < comboProperties.Length; i++)
         {
-            Combos()[i].Items.AddRange(new object[] { string.Empty, "0", "1", "2", "3", "4", "5", "6", "7", "8", "9", "10" });
-            Combos()[i].TextChanged += Control_Changed;
-            editors[1 + i] = Combos()[i];
+            combos[i].Items.AddRange(new object[] { string.Empty, "0", "1", "2", "3", "4", "5", "6", "7", "8", "9", "10" });
+            combos[i].TextChanged += Control_Changed;
+            editors[1 + i] = combos[i];
             names[1 + i] = comboProperties[i];
         }
         for (int i = 0; i < numericProperties.Length; i++)
         {
-            Numerics()[i].Minimum = -1;
-            Numerics()[i].Maximum = 100000;
-            Numerics()[i].ValueChanged += Control_Changed;
-            editors[9 + i] = Numerics()[i];
+            numerics[i].Minimum = -1;
+            numerics[i].Maximum = 100000;
+            numerics[i].ValueChanged += Control_Changed;
+            editors[9 + i] = numerics[i];
             names[9 + i] = numericProperties[i];
         }
         for (int i = 0; i < labels.Length; i++)
@@ -118,11 +112,11 @@ public sealed partial class SettingsForm2
             for (int i = 0; i < comboProperties.Length; i++)
             {
                 int value = (int) Property(comboProperties[i]).GetValue(settings);
-                Combos()[i].Text = value >= 0 ? value.ToString() : string.Empty;
+                combos[i].Text = value >= 0 ? value.ToString() : string.Empty;
             }
             for (int i = 0; i < numericProperties.Length; i++)
             {
-                Numerics()[i].Value = Math.Min((int) Property(numericProperties[i]).GetValue(settings), Numerics()[i].Maximum);
+                numerics[i].Value = Math.Min((int) Property(numericProperties[i]).GetValue(settings), numerics[i].Maximum);
             }
         }
         finally
@@ -146,11 +140,11 @@ public sealed partial class SettingsForm2
         settings.Version = Parse(textBox1.Text);
         for (int i = 0; i < comboProperties.Length; i++)
         {
-            Property(comboProperties[i]).SetValue(settings, Parse(Combos()[i].Text));
+            Property(comboProperties[i]).SetValue(settings, Parse(combos[i].Text));
         }
         for (int i = 0; i < numericProperties.Length; i++)
         {
-            Property(numericProperties[i]).SetValue(settings, (int) Numerics()[i].Value);
+            Property(numericProperties[i]).SetValue(settings, (int) numerics[i].Value);
         }
         settings.IsDirty = true;
     }
