@@ -35,6 +35,9 @@ public class FormTests
         Assert.True(ten.IsLoaded && ten.IsDirty && ten.HasPageSize);
         Assert.Equal(9, ten.Threshold);
         Assert.False(ten.HasCapacity || ten.HasOrdinal);
+        Settings2 thirteen = new Settings2(true, true, 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12);
+        Assert.Equal(11, thirteen.Depth);
+        Assert.Equal(12, thirteen.TimeoutSeconds);
     }
 
     [Fact]

@@ -15,7 +15,7 @@ internal sealed partial class Settings2
 
     public Settings2(bool flag1, bool flag2, int value1, int value2, int value3, int value4, int value5, int value6, int value7, int value8, int value9, int value10, int value11, int value12, int value13)
     {
-        Initialize(flag1, flag2, value1, value2, value3, value4, value5, value6, value7, value8, value9, value10, value11, value13, value12);
+        Initialize(flag1, flag2, value1, value2, value3, value4, value5, value6, value7, value8, value9, value10, value11, value12, value13);
     }
 
     public Settings2(bool flag1, bool flag2, int value1, int value2, int value3, int value4, int value5, int value6, int value7, int value8, int value9, int value10)
