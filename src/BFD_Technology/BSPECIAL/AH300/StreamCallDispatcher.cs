@@ -24,10 +24,17 @@ internal sealed class StreamCallDispatcher
         this.stream = this.connection.Open();
         this.reader = new BinaryReader(this.stream, Encoding.UTF8);
         this.writer = new BinaryWriter(this.stream, Encoding.UTF8);
-        if (!this.Send(ControlCodes.GetCodeC(), null, null))
+        try
+        {
+            if (!this.Send(ControlCodes.GetCodeC(), null, null))
+            {
+                throw new IOException(Messages.GetText9());
+            }
+        }
+        catch
         {
             this.Close();
-            throw new IOException(Messages.GetText9());
+            throw;
         }
     }
 
