@@ -6,10 +6,10 @@ using BFDX.Windows.Forms;
 
 public sealed partial class MainForm5
 {
-	private static void InitializeFieldsBody(ref List<ap> first, ref List<ap> second)
+	private static void InitializeFieldsBody(ref List<ComboItem> bandItems, ref List<ComboItem> levelItems)
 	{
-		first = new List<ap>();
-		second = new List<ap>();
+		bandItems = new List<ComboItem>();
+		levelItems = new List<ComboItem>();
 	}
 
 	private void InitializeFormBody()
@@ -48,34 +48,34 @@ public sealed partial class MainForm5
 		Text = "AH300 options";
 	}
 
-	private List<ap> BuildFirstItemsBody()
+	private List<ComboItem> BuildFirstItemsBody()
 	{
 		ValueRange[] ranges = { ValueRange.RangeV, ValueRange.RangeM, ValueRange.RangeU, ValueRange.RangeUH };
-		List<ap> items = new List<ap>();
+		List<ComboItem> items = new List<ComboItem>();
 		for (int i = 0; i < ranges.Length; i++)
 		{
-			items.Add(new ap(ranges[i].Description, i));
+			items.Add(new ComboItem(ranges[i].Description, i));
 		}
 		return items;
 	}
 
-	private List<ap> BuildSecondItemsBody()
+	private List<ComboItem> BuildSecondItemsBody()
 	{
-		List<ap> items = new List<ap> { new ap("Off", 0) };
+		List<ComboItem> items = new List<ComboItem> { new ComboItem("Off", 0) };
 		for (int level = 1; level <= 9; level++)
 		{
-			items.Add(new ap(level.ToString(), level));
+			items.Add(new ComboItem(level.ToString(), level));
 		}
 		return items;
 	}
 
 	private void FillListsBody()
 	{
-		firstItems.AddRange(BuildFirstItems());
-		secondItems.AddRange(BuildSecondItems());
-		comboBox1.Items.AddRange(firstItems.ToArray());
-		comboBox2.Items.AddRange(secondItems.ToArray());
-		comboBox3.Items.AddRange(secondItems.ToArray());
+		bandItems.AddRange(BuildFirstItems());
+		levelItems.AddRange(BuildSecondItems());
+		comboBox1.Items.AddRange(bandItems.ToArray());
+		comboBox2.Items.AddRange(levelItems.ToArray());
+		comboBox3.Items.AddRange(levelItems.ToArray());
 	}
 
 	private void MainForm5_LoadBody(object sender, EventArgs e)
@@ -91,24 +91,24 @@ public sealed partial class MainForm5
 
 	private void LoadSettingsBody()
 	{
-		firstValue = ProgramSettings.Default.Band;
-		secondValue = ProgramSettings.Default.Squelch;
-		comboBox3.SelectedItem = secondItems.Find(item => item.Value == ProgramSettings.Default.Vox);
+		bandValue = ProgramSettings.Default.Band;
+		squelchValue = ProgramSettings.Default.Squelch;
+		comboBox3.SelectedItem = levelItems.Find(item => item.Value == ProgramSettings.Default.Vox);
 		numericUpDown.Value = Math.Max(numericUpDown.Minimum, Math.Min(numericUpDown.Maximum, ProgramSettings.Default.Channel));
 		checkBox.Checked = ProgramSettings.Default.Beep;
 	}
 
 	private void RefreshControlsBody()
 	{
-		comboBox1.SelectedItem = firstItems.Find(item => item.Value == firstValue);
-		comboBox2.SelectedItem = secondItems.Find(item => item.Value == secondValue);
+		comboBox1.SelectedItem = bandItems.Find(item => item.Value == bandValue);
+		comboBox2.SelectedItem = levelItems.Find(item => item.Value == squelchValue);
 	}
 
 	private void SaveSettingsBody()
 	{
-		ProgramSettings.Default.Band = comboBox1.SelectedItem is ap band ? band.Value : 0;
-		ProgramSettings.Default.Squelch = comboBox2.SelectedItem is ap squelch ? squelch.Value : 0;
-		ProgramSettings.Default.Vox = comboBox3.SelectedItem is ap vox ? vox.Value : 0;
+		ProgramSettings.Default.Band = comboBox1.SelectedItem is ComboItem band ? band.Value : 0;
+		ProgramSettings.Default.Squelch = comboBox2.SelectedItem is ComboItem squelch ? squelch.Value : 0;
+		ProgramSettings.Default.Vox = comboBox3.SelectedItem is ComboItem vox ? vox.Value : 0;
 		ProgramSettings.Default.Channel = (int) numericUpDown.Value;
 		ProgramSettings.Default.Beep = checkBox.Checked;
 		ProgramSettings.Default.Save();

@@ -6,13 +6,13 @@ using BFDX.Windows.Forms;
 
 public sealed partial class MainForm5 : Form
 {
-	private int firstValue;
+	private int bandValue;
 
-	private int secondValue;
+	private int squelchValue;
 
-	private List<ap> firstItems;
+	private List<ComboItem> bandItems;
 
-	private List<ap> secondItems;
+	private List<ComboItem> levelItems;
 
 	private IContainer components;
 
@@ -38,7 +38,7 @@ public sealed partial class MainForm5 : Form
 
 	public MainForm5()
 	{
-		InitializeFields(ref firstItems, ref secondItems);
+		InitializeFields(ref bandItems, ref levelItems);
 		InitializeForm();
 	}
 
@@ -52,14 +52,14 @@ public sealed partial class MainForm5 : Form
 		ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "2tW&iNK'![", new object[1] { this });
 	}
 
-	private List<ap> BuildFirstItems()
+	private List<ComboItem> BuildFirstItems()
 	{
-		return (List<ap>)ResourceLoader.GetEngine().RunWithStream(ResourceLoader.GetStream(), "=:pLQNK'![", new object[1] { this });
+		return (List<ComboItem>)ResourceLoader.GetEngine().RunWithStream(ResourceLoader.GetStream(), "=:pLQNK'![", new object[1] { this });
 	}
 
-	private List<ap> BuildSecondItems()
+	private List<ComboItem> BuildSecondItems()
 	{
-		return (List<ap>)ResourceLoader.GetEngine().RunWithStream(ResourceLoader.GetStream(), "YnN(WNK'![", new object[1] { this });
+		return (List<ComboItem>)ResourceLoader.GetEngine().RunWithStream(ResourceLoader.GetStream(), "YnN(WNK'![", new object[1] { this });
 	}
 
 	private void FillLists()
@@ -92,17 +92,17 @@ public sealed partial class MainForm5 : Form
 		ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "[/l5INK'![", new object[1] { this });
 	}
 
-	private static void InitializeFields(ref List<ap> first, ref List<ap> second)
+	private static void InitializeFields(ref List<ComboItem> bandItems, ref List<ComboItem> levelItems)
 	{
-		object[] args = new object[2] { first, second };
+		object[] args = new object[2] { bandItems, levelItems };
 		try
 		{
 			ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "BcW.nNK'![", args);
 		}
 		finally
 		{
-			first = (List<ap>)args[0];
-			second = (List<ap>)args[1];
+			bandItems = (List<ComboItem>)args[0];
+			levelItems = (List<ComboItem>)args[1];
 		}
 	}
 

@@ -1,13 +1,13 @@
 /// <summary>
 /// コンボボックスに表示する項目です。表示する文字列と、その値を持ちます。
 /// </summary>
-internal sealed class ap
+internal sealed class ComboItem
 {
 	private readonly string text;
 
 	private readonly int value;
 
-	public ap(string text, int value)
+	public ComboItem(string text, int value)
 	{
 		this.text = text;
 		this.value = value;
