@@ -45,7 +45,7 @@ public class PartsTests
         object point = new Point(1, 2);
         ObjectValue target = new ObjectValue(point);
         target.Merge(new ObjectValue(new Point(3, 4)));
-        Assert.Same(point, target.Value2());
+        Assert.Same(point, target.GetValue());
         Assert.Equal(new Point(3, 4), point);
 
         int[,] items = new int[2, 2];

@@ -81,7 +81,7 @@ internal sealed class SByteValue : MemberBase
                 break;
 
             case ValueKind.Short:
-                SetStoredValue((sbyte) ((IntValue) a).Level());
+                SetStoredValue((sbyte) ((IntValue) a).GetValue());
                 break;
 
             case ValueKind.UInt:
@@ -89,7 +89,7 @@ internal sealed class SByteValue : MemberBase
                 break;
 
             case ValueKind.UShort:
-                SetStoredValue((sbyte) ((UShortValue) a).Code());
+                SetStoredValue((sbyte) ((UShortValue) a).GetValue());
                 break;
 
             case ValueKind.Double:

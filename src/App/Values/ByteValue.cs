@@ -92,7 +92,7 @@ internal sealed class ByteValue : MemberBase
 			SetValue(((ByteValue)other).GetValue());
 			break;
 		case ValueKind.Short:
-			SetValue((byte)((IntValue)other).Level());
+			SetValue((byte)((IntValue)other).GetValue());
 			break;
 		case ValueKind.UInt:
 			SetValue((byte)((UIntValue)other).GetValue());
@@ -119,7 +119,7 @@ internal sealed class ByteValue : MemberBase
 			SetValue((byte)(uint)(UIntPtr)((NativeIntValue)other).Value);
 			break;
 		case ValueKind.UShort:
-			SetValue((byte)((UShortValue)other).Code());
+			SetValue((byte)((UShortValue)other).GetValue());
 			break;
 		case ValueKind.Double:
 			SetValue((byte)((DoubleValue)other).GetValue());

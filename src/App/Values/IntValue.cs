@@ -2,75 +2,75 @@ using System;
 
 internal sealed class IntValue : MemberBase
 {
-    private short level;
+    private short value;
 
-    public short Level()
+    public short GetValue()
     {
-        return this.level;
+        return this.value;
     }
 
-    public void Level(short level)
+    public void SetValue(short value)
     {
-        this.level = level;
+        this.value = value;
     }
 
     public override object ToObject()
     {
-        return Level();
+        return GetValue();
     }
 
     public override void Assign(object value)
     {
         if (value is int)
         {
-            Level((short) (int) value);
+            SetValue((short) (int) value);
             return;
         }
 
         if (value is long)
         {
-            Level((short) (long) value);
+            SetValue((short) (long) value);
             return;
         }
 
         if (value is ushort)
         {
-            Level((short) (ushort) value);
+            SetValue((short) (ushort) value);
             return;
         }
 
         if (value is uint)
         {
-            Level((short) (uint) value);
+            SetValue((short) (uint) value);
             return;
         }
 
         if (value is ulong)
         {
-            Level((short) (ulong) value);
+            SetValue((short) (ulong) value);
             return;
         }
 
         if (value is float)
         {
-            Level((short) (float) value);
+            SetValue((short) (float) value);
             return;
         }
 
         if (value is double)
         {
-            Level((short) (double) value);
+            SetValue((short) (double) value);
             return;
         }
 
-        Level(Convert.ToInt16(value));
+        SetValue(Convert.ToInt16(value));
     }
 
     public override MemberBase Copy()
     {
         IntValue intValue = new IntValue();
 
-        intValue.Level(this.level);
+        intValue.SetValue(this.value);
         intValue.Init(Init());
 
         return intValue;
@@ -91,46 +91,46 @@ internal sealed class IntValue : MemberBase
         switch (value.Kind)
         {
             case ValueKind.Bool:
-                Level((short) Convert.ToByte(((BoolHolder) value).GetValue()));
+                SetValue((short) Convert.ToByte(((BoolHolder) value).GetValue()));
                 break;
             case ValueKind.Byte:
-                Level((short) ((ByteValue) value).GetValue());
+                SetValue((short) ((ByteValue) value).GetValue());
                 break;
             case ValueKind.SByte:
-                Level((short) ((SByteValue) value).GetStoredValue());
+                SetValue((short) ((SByteValue) value).GetStoredValue());
                 break;
             case ValueKind.Short:
-                Level(((IntValue) value).Level());
+                SetValue(((IntValue) value).GetValue());
                 break;
             case ValueKind.UInt:
-                Level((short) ((UIntValue) value).GetValue());
+                SetValue((short) ((UIntValue) value).GetValue());
                 break;
             case ValueKind.Long:
-                Level((short) ((LongValue) value).Value);
+                SetValue((short) ((LongValue) value).Value);
                 break;
             case ValueKind.Enum:
-                Level(Convert.ToInt16(((EnumHolder) value).GetValue()));
+                SetValue(Convert.ToInt16(((EnumHolder) value).GetValue()));
                 break;
             case ValueKind.UShort:
-                Level((short) ((UShortValue) value).Code());
+                SetValue((short) ((UShortValue) value).GetValue());
                 break;
             case ValueKind.Double:
-                Level((short) ((DoubleValue) value).GetValue());
+                SetValue((short) ((DoubleValue) value).GetValue());
                 break;
             case ValueKind.UInt64:
-                Level((short) ((UInt64Value) value).GetValue());
+                SetValue((short) ((UInt64Value) value).GetValue());
                 break;
             case ValueKind.DoubleHolder:
-                Level((short) ((DoubleHolder) value).GetValue());
+                SetValue((short) ((DoubleHolder) value).GetValue());
                 break;
             case ValueKind.FloatHolder:
-                Level((short) ((FloatHolder) value).GetValue());
+                SetValue((short) ((FloatHolder) value).GetValue());
                 break;
             case ValueKind.Pointer:
-                Level((short) (int) (IntPtr) ((PointerValue) value).GetValue());
+                SetValue((short) (int) (IntPtr) ((PointerValue) value).GetValue());
                 break;
             case ValueKind.Decimal:
-                Level(Convert.ToInt16(((DecimalValue) value).GetValue()));
+                SetValue(Convert.ToInt16(((DecimalValue) value).GetValue()));
                 break;
             default:
                 throw new ArgumentOutOfRangeException();

@@ -72,7 +72,7 @@ internal sealed class LongValue : MemberBase
                 Value = ((ByteValue)value).GetValue();
                 break;
             case ValueKind.Short:
-                Value = ((IntValue)value).Level();
+                Value = ((IntValue)value).GetValue();
                 break;
             case ValueKind.UInt:
                 Value = (long)((UIntValue)value).GetValue();
@@ -81,7 +81,7 @@ internal sealed class LongValue : MemberBase
                 Value = ((SByteValue)value).GetStoredValue();
                 break;
             case ValueKind.UShort:
-                Value = ((UShortValue)value).Code();
+                Value = ((UShortValue)value).GetValue();
                 break;
             case ValueKind.Double:
                 Value = (long)((DoubleValue)value).GetValue();

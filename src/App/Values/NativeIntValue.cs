@@ -60,7 +60,7 @@ internal sealed class NativeIntValue : MemberBase
                 Value = (nuint)(ulong)((UIntValue)value).GetValue();
                 break;
             case ValueKind.UShort:
-                Value = (uint)((UShortValue)value).Code();
+                Value = (uint)((UShortValue)value).GetValue();
                 break;
             case ValueKind.Double:
                 Value = (nuint)((DoubleValue)value).GetValue();

@@ -77,7 +77,7 @@ internal sealed class UInt64Value : MemberBase
 			SetValue((ulong)((ByteValue)other).GetValue());
 			break;
 		case ValueKind.Short:
-			SetValue((ulong)((IntValue)other).Level());
+			SetValue((ulong)((IntValue)other).GetValue());
 			break;
 		case ValueKind.UInt:
 			SetValue((ulong)((UIntValue)other).GetValue());
@@ -86,7 +86,7 @@ internal sealed class UInt64Value : MemberBase
 			SetValue((ulong)((SByteValue)other).GetStoredValue());
 			break;
 		case ValueKind.UShort:
-			SetValue((ulong)((UShortValue)other).Code());
+			SetValue((ulong)((UShortValue)other).GetValue());
 			break;
 		case ValueKind.Double:
 			SetValue((ulong)((DoubleValue)other).GetValue());

@@ -3,39 +3,39 @@ using System.Reflection;
 
 internal sealed class ObjectValue : MemberBase
 {
-    private object field;
+    private object value;
 
-    public ObjectValue(object field)
-    {
-        if ((field != null) && !(field is ValueType))
-        {
-            throw new ArgumentException();
-        }
-        this.field = field;
-    }
-
-    public object Value2()
-    {
-        return this.field;
-    }
-
-    public void Value2(object value)
+    public ObjectValue(object value)
     {
         if ((value != null) && !(value is ValueType))
         {
             throw new ArgumentException();
         }
-        this.field = value;
+        this.value = value;
+    }
+
+    public object GetValue()
+    {
+        return this.value;
+    }
+
+    public void SetValue(object value)
+    {
+        if ((value != null) && !(value is ValueType))
+        {
+            throw new ArgumentException();
+        }
+        this.value = value;
     }
 
     public override object ToObject()
     {
-        return this.Value2();
+        return this.GetValue();
     }
 
     public override void Assign(object value)
     {
-        this.Value2(value);
+        this.SetValue(value);
     }
 
     public override ValueKind Kind
@@ -52,33 +52,33 @@ internal sealed class ObjectValue : MemberBase
         switch (obj.Kind)
         {
             case ValueKind.Object:
-                if (this.Value2() != null)
+                if (this.GetValue() != null)
                 {
-                    object source = ((ObjectValue) obj).Value2();
-                    Type type = this.Value2().GetType();
+                    object source = ((ObjectValue) obj).GetValue();
+                    Type type = this.GetValue().GetType();
                     if ((source != null) && !type.IsPrimitive && !type.IsEnum && type.IsAssignableFrom(source.GetType()))
                     {
                         FieldInfo[] fields = type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy | BindingFlags.GetField | BindingFlags.SetField);
                         foreach (FieldInfo info in fields)
                         {
-                            info.SetValue(this.Value2(), info.GetValue(source));
+                            info.SetValue(this.GetValue(), info.GetValue(source));
                         }
                         break;
                     }
-                    this.Value2(source);
+                    this.SetValue(source);
                 }
                 else
                 {
-                    this.Value2(((ObjectValue) obj).Value2());
+                    this.SetValue(((ObjectValue) obj).GetValue());
                 }
                 break;
 
             case ValueKind.Decimal:
-                this.Value2(((DecimalValue) obj).GetValue());
+                this.SetValue(((DecimalValue) obj).GetValue());
                 break;
 
             default:
-                this.Value2(obj.ToObject());
+                this.SetValue(obj.ToObject());
                 break;
         }
         return this;
@@ -86,8 +86,8 @@ internal sealed class ObjectValue : MemberBase
 
     public override MemberBase Copy()
     {
-        ObjectValue dynamic = new ObjectValue(this.field);
-        dynamic.Init(base.Init());
-        return dynamic;
+        ObjectValue copy = new ObjectValue(this.value);
+        copy.Init(base.Init());
+        return copy;
     }
 }

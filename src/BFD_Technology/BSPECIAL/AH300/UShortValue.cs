@@ -2,67 +2,67 @@ using System;
 
 internal sealed class UShortValue : MemberBase
 {
-    private ushort data;
+    private ushort value;
 
-    public ushort Code()
+    public ushort GetValue()
     {
-        return this.data;
+        return this.value;
     }
 
-    public void Code(ushort value)
+    public void SetValue(ushort value)
     {
-        this.data = value;
+        this.value = value;
     }
 
     public override object ToObject()
     {
-        return this.Code();
+        return this.GetValue();
     }
 
     public override void Assign(object value)
     {
         if (value is short)
         {
-            this.Code((ushort) ((short) value));
+            this.SetValue((ushort) ((short) value));
             return;
         }
         if (value is int)
         {
-            this.Code((ushort) ((int) value));
+            this.SetValue((ushort) ((int) value));
             return;
         }
         if (value is long)
         {
-            this.Code((ushort) ((long) value));
+            this.SetValue((ushort) ((long) value));
             return;
         }
         if (value is uint)
         {
-            this.Code((ushort) ((uint) value));
+            this.SetValue((ushort) ((uint) value));
             return;
         }
         if (value is ulong)
         {
-            this.Code((ushort) ((ulong) value));
+            this.SetValue((ushort) ((ulong) value));
             return;
         }
         if (value is float)
         {
-            this.Code((ushort) ((float) value));
+            this.SetValue((ushort) ((float) value));
             return;
         }
         if (value is double)
         {
-            this.Code((ushort) ((double) value));
+            this.SetValue((ushort) ((double) value));
             return;
         }
-        this.Code(Convert.ToUInt16(value));
+        this.SetValue(Convert.ToUInt16(value));
     }
 
     public override MemberBase Copy()
     {
         UShortValue b = new UShortValue();
-        b.Code(this.data);
+        b.SetValue(this.value);
         b.Init(base.Init());
         return b;
     }
@@ -81,63 +81,63 @@ internal sealed class UShortValue : MemberBase
         switch (obj.Kind)
         {
             case ValueKind.Bool:
-                this.Code((ushort) Convert.ToByte(((BoolHolder) obj).GetValue()));
+                this.SetValue((ushort) Convert.ToByte(((BoolHolder) obj).GetValue()));
                 break;
 
             case ValueKind.Byte:
-                this.Code((ushort) ((ByteValue) obj).GetValue());
+                this.SetValue((ushort) ((ByteValue) obj).GetValue());
                 break;
 
             case ValueKind.Short:
-                this.Code((ushort) ((IntValue) obj).Level());
+                this.SetValue((ushort) ((IntValue) obj).GetValue());
                 break;
 
             case ValueKind.UInt:
-                this.Code((ushort) ((UIntValue) obj).GetValue());
+                this.SetValue((ushort) ((UIntValue) obj).GetValue());
                 break;
 
             case ValueKind.SByte:
-                this.Code((ushort) ((SByteValue) obj).GetStoredValue());
+                this.SetValue((ushort) ((SByteValue) obj).GetStoredValue());
                 break;
 
             case ValueKind.UShort:
-                this.Code(((UShortValue) obj).Code());
+                this.SetValue(((UShortValue) obj).GetValue());
                 break;
 
             case ValueKind.Double:
-                this.Code((ushort) ((DoubleValue) obj).GetValue());
+                this.SetValue((ushort) ((DoubleValue) obj).GetValue());
                 break;
 
             case ValueKind.Long:
-                this.Code((ushort) ((LongValue) obj).Value);
+                this.SetValue((ushort) ((LongValue) obj).Value);
                 break;
 
             case ValueKind.UInt64:
-                this.Code((ushort) ((UInt64Value) obj).GetValue());
+                this.SetValue((ushort) ((UInt64Value) obj).GetValue());
                 break;
 
             case ValueKind.Enum:
-                this.Code(Convert.ToUInt16((object) ((EnumHolder) obj).GetValue()));
+                this.SetValue(Convert.ToUInt16((object) ((EnumHolder) obj).GetValue()));
                 break;
 
             case ValueKind.Decimal:
-                this.Code(Convert.ToUInt16(((DecimalValue) obj).GetValue()));
+                this.SetValue(Convert.ToUInt16(((DecimalValue) obj).GetValue()));
                 break;
 
             case ValueKind.Pointer:
-                this.Code((ushort) (int) (IntPtr) ((PointerValue) obj).GetValue());
+                this.SetValue((ushort) (int) (IntPtr) ((PointerValue) obj).GetValue());
                 break;
 
             case ValueKind.NativeInt:
-                this.Code((ushort) (uint) (UIntPtr) ((NativeIntValue) obj).Value);
+                this.SetValue((ushort) (uint) (UIntPtr) ((NativeIntValue) obj).Value);
                 break;
 
             case ValueKind.FloatHolder:
-                this.Code((ushort) ((FloatHolder) obj).GetValue());
+                this.SetValue((ushort) ((FloatHolder) obj).GetValue());
                 break;
 
             case ValueKind.DoubleHolder:
-                this.Code((ushort) ((DoubleHolder) obj).GetValue());
+                this.SetValue((ushort) ((DoubleHolder) obj).GetValue());
                 break;
 
             default:
