@@ -9,9 +9,9 @@ internal sealed class SByteValue : MemberBase
         return value;
     }
 
-    public void SetStoredValue(sbyte a)
+    public void SetStoredValue(sbyte value)
     {
-        value = a;
+        this.value = value;
     }
 
     public override object ToObject()
@@ -19,36 +19,36 @@ internal sealed class SByteValue : MemberBase
         return GetStoredValue();
     }
 
-    public override void Assign(object a)
+    public override void Assign(object value)
     {
-        if (a is byte)
-            SetStoredValue((sbyte)(byte)a);
-        else if (a is short)
-            SetStoredValue((sbyte)(short)a);
-        else if (a is int)
-            SetStoredValue((sbyte)(int)a);
-        else if (a is long)
-            SetStoredValue((sbyte)(long)a);
-        else if (a is ushort)
-            SetStoredValue((sbyte)(ushort)a);
-        else if (a is uint)
-            SetStoredValue((sbyte)(uint)a);
-        else if (a is ulong)
-            SetStoredValue((sbyte)(ulong)a);
-        else if (a is float)
-            SetStoredValue((sbyte)(float)a);
-        else if (a is double)
-            SetStoredValue((sbyte)(double)a);
+        if (value is byte)
+            SetStoredValue((sbyte)(byte)value);
+        else if (value is short)
+            SetStoredValue((sbyte)(short)value);
+        else if (value is int)
+            SetStoredValue((sbyte)(int)value);
+        else if (value is long)
+            SetStoredValue((sbyte)(long)value);
+        else if (value is ushort)
+            SetStoredValue((sbyte)(ushort)value);
+        else if (value is uint)
+            SetStoredValue((sbyte)(uint)value);
+        else if (value is ulong)
+            SetStoredValue((sbyte)(ulong)value);
+        else if (value is float)
+            SetStoredValue((sbyte)(float)value);
+        else if (value is double)
+            SetStoredValue((sbyte)(double)value);
         else
-            SetStoredValue(Convert.ToSByte(a));
+            SetStoredValue(Convert.ToSByte(value));
     }
 
     public override MemberBase Copy()
     {
-        SByteValue a = new SByteValue();
-        a.SetStoredValue(value);
-        a.Init(Init());
-        return a;
+        SByteValue copy = new SByteValue();
+        copy.SetStoredValue(value);
+        copy.Init(Init());
+        return copy;
     }
 
     public override ValueKind Kind
@@ -59,65 +59,65 @@ internal sealed class SByteValue : MemberBase
         }
     }
 
-    public override MemberBase Merge(MemberBase a)
+    public override MemberBase Merge(MemberBase other)
     {
-        Init(a.Init());
-        switch (a.Kind)
+        Init(other.Init());
+        switch (other.Kind)
         {
             case ValueKind.Bool:
-                SetStoredValue(Convert.ToSByte(((BoolHolder) a).GetValue()));
+                SetStoredValue(Convert.ToSByte(((BoolHolder) other).GetValue()));
                 break;
 
             case ValueKind.SByte:
-                SetStoredValue(((SByteValue) a).GetStoredValue());
+                SetStoredValue(((SByteValue) other).GetStoredValue());
                 break;
 
             case ValueKind.Enum:
-                SetStoredValue(Convert.ToSByte((object) ((EnumHolder) a).GetValue()));
+                SetStoredValue(Convert.ToSByte((object) ((EnumHolder) other).GetValue()));
                 break;
 
             case ValueKind.Byte:
-                SetStoredValue((sbyte) ((ByteValue) a).GetValue());
+                SetStoredValue((sbyte) ((ByteValue) other).GetValue());
                 break;
 
             case ValueKind.Short:
-                SetStoredValue((sbyte) ((IntValue) a).GetValue());
+                SetStoredValue((sbyte) ((IntValue) other).GetValue());
                 break;
 
             case ValueKind.UInt:
-                SetStoredValue((sbyte) ((UIntValue) a).GetValue());
+                SetStoredValue((sbyte) ((UIntValue) other).GetValue());
                 break;
 
             case ValueKind.UShort:
-                SetStoredValue((sbyte) ((UShortValue) a).GetValue());
+                SetStoredValue((sbyte) ((UShortValue) other).GetValue());
                 break;
 
             case ValueKind.Double:
-                SetStoredValue((sbyte) ((DoubleValue) a).GetValue());
+                SetStoredValue((sbyte) ((DoubleValue) other).GetValue());
                 break;
 
             case ValueKind.Long:
-                SetStoredValue((sbyte) ((LongValue) a).Value);
+                SetStoredValue((sbyte) ((LongValue) other).Value);
                 break;
 
             case ValueKind.UInt64:
-                SetStoredValue((sbyte) ((UInt64Value) a).GetValue());
+                SetStoredValue((sbyte) ((UInt64Value) other).GetValue());
                 break;
 
             case ValueKind.Decimal:
-                SetStoredValue(Convert.ToSByte(((DecimalValue) a).GetValue()));
+                SetStoredValue(Convert.ToSByte(((DecimalValue) other).GetValue()));
                 break;
 
             case ValueKind.Pointer:
-                SetStoredValue((sbyte) (int) ((PointerValue) a).GetValue());
+                SetStoredValue((sbyte) (int) ((PointerValue) other).GetValue());
                 break;
 
             case ValueKind.FloatHolder:
-                SetStoredValue((sbyte) ((FloatHolder) a).GetValue());
+                SetStoredValue((sbyte) ((FloatHolder) other).GetValue());
                 break;
 
             case ValueKind.DoubleHolder:
-                SetStoredValue((sbyte) ((DoubleHolder) a).GetValue());
+                SetStoredValue((sbyte) ((DoubleHolder) other).GetValue());
                 break;
 
             case ValueKind.String:

@@ -11,9 +11,9 @@ public sealed partial class SettingsForm
         private string message;
         private ItemTask payload;
 
-        public ItemEventArgs(string a, ItemTask @as)
+        public ItemEventArgs(string message, ItemTask payload)
         {
-            Initialize(a, @as);
+            Initialize(message, payload);
         }
 
         public string GetMessage()
@@ -26,10 +26,10 @@ public sealed partial class SettingsForm
             return payload;
         }
 
-        private void Initialize(string a, ItemTask @as)
+        private void Initialize(string message, ItemTask payload)
         {
-            message = a;
-            payload = @as;
+            this.message = message;
+            this.payload = payload;
         }
     }
 }

@@ -15,23 +15,23 @@ internal sealed class LongValue : MemberBase
         return Value;
     }
 
-    public override void Assign(object a)
+    public override void Assign(object value)
     {
-        if (a is ulong)
+        if (value is ulong)
         {
-            Value = (long)(ulong)a;
+            Value = (long)(ulong)value;
         }
-        else if (a is float)
+        else if (value is float)
         {
-            Value = (long)(float)a;
+            Value = (long)(float)value;
         }
-        else if (a is double)
+        else if (value is double)
         {
-            Value = (long)(double)a;
+            Value = (long)(double)value;
         }
         else
         {
-            Value = Convert.ToInt64(a);
+            Value = Convert.ToInt64(value);
         }
     }
 
@@ -41,10 +41,10 @@ internal sealed class LongValue : MemberBase
     /// <returns>これのコピーである新しいオブジェクト。</returns>
     public override MemberBase Copy()
     {
-        var a = new LongValue();
-        a.Value = Value;
-        a.Init(Init());
-        return a;
+        var copy = new LongValue();
+        copy.Value = Value;
+        copy.Init(Init());
+        return copy;
     }
 
     /// <summary>

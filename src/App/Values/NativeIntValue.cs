@@ -16,10 +16,10 @@ internal sealed class NativeIntValue : MemberBase
     /// <returns>これのコピーである新しいオブジェクト。</returns>
     public override MemberBase Copy()
     {
-        var a = new NativeIntValue();
-        a.Value = Value;
-        a.Init(Init());
-        return a;
+        var copy = new NativeIntValue();
+        copy.Value = Value;
+        copy.Init(Init());
+        return copy;
     }
 
     public override object ToObject()
@@ -27,9 +27,9 @@ internal sealed class NativeIntValue : MemberBase
         return Value;
     }
 
-    public override void Assign(object a)
+    public override void Assign(object value)
     {
-        Value = (nuint)a;
+        Value = (nuint)value;
     }
 
     /// <summary>
