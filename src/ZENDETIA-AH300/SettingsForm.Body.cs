@@ -12,9 +12,9 @@ public sealed partial class SettingsForm
     private TextBox txtServerIp2;
     private TextBox txtServerPort2;
 
-    private static void InitializeList(ref List<int> items)
+    private static void InitializeList(ref List<int> columnWidths)
     {
-        items = new List<int> { 260, 100 };
+        columnWidths = new List<int> { 260, 100 };
     }
 
     private void InitializeForm()
@@ -55,8 +55,8 @@ public sealed partial class SettingsForm
         tlpServers.Controls.Add(txtServerPort2, 3, 2);
         pbBar = new ProgressBar { Dock = DockStyle.Fill };
         lvwInfo = new ListView { View = View.Details, Dock = DockStyle.Fill, Height = 120 };
-        lvwInfo.Columns.Add("Item", items[0]);
-        lvwInfo.Columns.Add("Task", items[1]);
+        lvwInfo.Columns.Add("Item", columnWidths[0]);
+        lvwInfo.Columns.Add("Task", columnWidths[1]);
         btImport = new Button { Text = "Import" };
         btExport = new Button { Text = "Export" };
         btClose = new Button { Text = "Close" };

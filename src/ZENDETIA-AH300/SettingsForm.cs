@@ -22,7 +22,7 @@ public sealed partial class SettingsForm : Form
     private int thirdCount;
     private long firstSize;
     private long secondSize;
-    private List<int> items;
+    private List<int> columnWidths;
 
     private byte[] buffer;
     private BackgroundWorker worker;
@@ -67,7 +67,7 @@ public sealed partial class SettingsForm : Form
 
     public SettingsForm()
     {
-        InitializeList(ref items);
+        InitializeList(ref columnWidths);
         InitializeForm();
     }
 
