@@ -13,20 +13,17 @@ internal sealed partial class DeviceProfile
 
     public byte[] Serialize()
     {
-        object[] notVirtualInvoke = new object[] { this };
-        return (byte[]) ResourceLoader.GetEngine().RunWithStream(ResourceLoader.GetStream(), "0Y<7(NK'![", notVirtualInvoke);
+        return (byte[]) ResourceLoader.GetEngine().RunWithStream(ResourceLoader.GetStream(), "0Y<7(NK'![", new object[] { this });
     }
 
     public static DeviceProfile Deserialize(IStreamBuffer bytes)
     {
-        object[] objArray1 = new object[] { bytes };
-        return (DeviceProfile) ResourceLoader.GetEngine().RunWithStream(ResourceLoader.GetStream(), "rj@ZFNK'![", objArray1);
+        return (DeviceProfile) ResourceLoader.GetEngine().RunWithStream(ResourceLoader.GetStream(), "rj@ZFNK'![", new object[] { bytes });
     }
 
     private void Initialize(ConnectionInfo Model, ValueRange Range, Version FrimwareVersion)
     {
-        object[] notVirtualInvoke = new object[] { this, Model, Range, FrimwareVersion };
-        ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "&%IOYNK'![", notVirtualInvoke);
+        ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "&%IOYNK'![", new object[] { this, Model, Range, FrimwareVersion });
     }
 
     public ConnectionInfo Model

@@ -38,8 +38,7 @@ public sealed partial class LoginForm : Form
 
     private void btnClose_Click(object sender, EventArgs e)
     {
-        object[] notVirtualInvoke = new object[] { this, sender, e };
-        ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "F)d/\"NK'![", notVirtualInvoke);
+        ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "F)d/\"NK'![", new object[] { this, sender, e });
     }
 
     private void LoginForm_Load(object sender, EventArgs e)

@@ -55,8 +55,7 @@ public sealed partial class ProcessForm : Form
 
     private bool MatchFW(BackgroundWorker worker, DoWorkEventArgs e)
     {
-        object[] notVirtualInvoke = new object[] { this, worker, e };
-        return (bool) ResourceLoader.GetEngine().RunWithStream(ResourceLoader.GetStream(), "_Wd#?NK'![", notVirtualInvoke);
+        return (bool) ResourceLoader.GetEngine().RunWithStream(ResourceLoader.GetStream(), "_Wd#?NK'![", new object[] { this, worker, e });
     }
 
     private bool WriteFWName(BackgroundWorker worker, DoWorkEventArgs e)
@@ -81,14 +80,12 @@ public sealed partial class ProcessForm : Form
 
     private void BackgroundWorkerCompleted(object obj, RunWorkerCompletedEventArgs e)
     {
-        object[] notVirtualInvoke = new object[] { this, obj, e };
-        ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "Zi,iDNK'![", notVirtualInvoke);
+        ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "Zi,iDNK'![", new object[] { this, obj, e });
     }
 
     private bool DoMatchFW(object sender, ProcessForm.ProgressResult result)
     {
-        object[] notVirtualInvoke = new object[] { this, sender, result };
-        return (bool) ResourceLoader.GetEngine().RunWithStream(ResourceLoader.GetStream(), "p&9o2NK'![", notVirtualInvoke);
+        return (bool) ResourceLoader.GetEngine().RunWithStream(ResourceLoader.GetStream(), "p&9o2NK'![", new object[] { this, sender, result });
     }
 
     protected override void Dispose(bool disposing)
@@ -173,8 +170,7 @@ public sealed partial class ProcessForm : Form
 
         private void Initialize(string message, ProcessForm.MessageKind kind)
         {
-            object[] notVirtualInvoke = new object[] { this, message, kind };
-            ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "#Pa7=NK'![", notVirtualInvoke);
+            ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "#Pa7=NK'![", new object[] { this, message, kind });
         }
     }
 }

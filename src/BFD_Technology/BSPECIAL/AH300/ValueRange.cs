@@ -87,43 +87,36 @@ internal sealed partial class ValueRange : IEquatable<ValueRange>
 
 	public override string ToString()
 	{
-		object[] args = new object[1] { this };
-		return (string)ResourceLoader.GetEngine().RunWithStream(ResourceLoader.GetStream(), "MWp%[NK'![", args);
+		return (string)ResourceLoader.GetEngine().RunWithStream(ResourceLoader.GetStream(), "MWp%[NK'![", new object[1] { this });
 	}
 
 	public string Format()
 	{
-		object[] args = new object[1] { this };
-		return (string)ResourceLoader.GetEngine().RunWithStream(ResourceLoader.GetStream(), "ETrCBNK'![", args);
+		return (string)ResourceLoader.GetEngine().RunWithStream(ResourceLoader.GetStream(), "ETrCBNK'![", new object[1] { this });
 	}
 
 	public bool Contains(decimal value)
 	{
-		object[] args = new object[2] { this, value };
-		return (bool)ResourceLoader.GetEngine().RunWithStream(ResourceLoader.GetStream(), "l0+%dNK'![", args);
+		return (bool)ResourceLoader.GetEngine().RunWithStream(ResourceLoader.GetStream(), "l0+%dNK'![", new object[2] { this, value });
 	}
 
 	public decimal Clamp(decimal value)
 	{
-		object[] args = new object[2] { this, value };
-		return (decimal)ResourceLoader.GetEngine().RunWithStream(ResourceLoader.GetStream(), "@H`W1NK'![", args);
+		return (decimal)ResourceLoader.GetEngine().RunWithStream(ResourceLoader.GetStream(), "@H`W1NK'![", new object[2] { this, value });
 	}
 
 	public static ValueRange Create(int minimum, int maximum)
 	{
-		object[] args = new object[2] { minimum, maximum };
-		return (ValueRange)ResourceLoader.GetEngine().RunWithStream(ResourceLoader.GetStream(), "-0pJMNK'![", args);
+		return (ValueRange)ResourceLoader.GetEngine().RunWithStream(ResourceLoader.GetStream(), "-0pJMNK'![", new object[2] { minimum, maximum });
 	}
 
 	public bool Equals(ValueRange other)
 	{
-		object[] args = new object[2] { this, other };
-		return (bool)ResourceLoader.GetEngine().RunWithStream(ResourceLoader.GetStream(), "0'\\@UNK'![", args);
+		return (bool)ResourceLoader.GetEngine().RunWithStream(ResourceLoader.GetStream(), "0'\\@UNK'![", new object[2] { this, other });
 	}
 
 	private void Initialize(int maximum, int minimum, string mark)
 	{
-		object[] obj = new object[4] { this, maximum, minimum, mark };
-		ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "?LNf5NK'![", obj);
+		ResourceLoader.GetEngine().ExecuteWithStream(ResourceLoader.GetStream(), "?LNf5NK'![", new object[4] { this, maximum, minimum, mark });
 	}
 }
