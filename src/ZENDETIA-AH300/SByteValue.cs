@@ -73,7 +73,7 @@ internal sealed class SByteValue : MemberBase
                 break;
 
             case ValueKind.Enum:
-                SetStoredValue(Convert.ToSByte((object) ((EnumHolder) other).GetValue()));
+                SetStoredValue(Convert.ToSByte(((EnumHolder) other).GetValue()));
                 break;
 
             case ValueKind.Byte:

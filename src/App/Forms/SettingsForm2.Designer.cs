@@ -68,8 +68,8 @@ public sealed partial class SettingsForm2
         combos = new[] { comboBox1, comboBox2, comboBox3, comboBox4, comboBox5, comboBox6, comboBox7, comboBox8 };
         numerics = new[] { numericUpDown1, numericUpDown2, numericUpDown3, numericUpDown4, numericUpDown5 };
         Label[] labels = { label1, label2, label3, label4, label5, label6, label7, label8, label9, label10, label11, label12, label13, label14 };
-        Control[] editors = new Control[14];
-        string[] names = new string[14];
+        Control[] editors = new Control[labels.Length];
+        string[] names = new string[labels.Length];
         editors[0] = textBox1;
         names[0] = "Version";
         textBox1.TextChanged += Control_Changed;

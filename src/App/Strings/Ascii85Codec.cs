@@ -53,7 +53,7 @@ internal static class Ascii85Codec
 		}
 		finally
 		{
-			((IDisposable)memoryStream).Dispose();
+			memoryStream.Dispose();
 		}
 	}
 

@@ -113,10 +113,10 @@ internal sealed class ByteValue : MemberBase
 			SetValue((byte)((FloatHolder)other).GetValue());
 			break;
 		case ValueKind.Pointer:
-			SetValue((byte)(int)(IntPtr)((PointerValue)other).GetValue());
+			SetValue((byte)(int)((PointerValue)other).GetValue());
 			break;
 		case ValueKind.NativeInt:
-			SetValue((byte)(uint)(UIntPtr)((NativeIntValue)other).Value);
+			SetValue((byte)(uint)((NativeIntValue)other).Value);
 			break;
 		case ValueKind.UShort:
 			SetValue((byte)((UShortValue)other).GetValue());

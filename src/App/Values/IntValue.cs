@@ -127,7 +127,7 @@ internal sealed class IntValue : MemberBase
                 SetValue((short) ((FloatHolder) value).GetValue());
                 break;
             case ValueKind.Pointer:
-                SetValue((short) (int) (IntPtr) ((PointerValue) value).GetValue());
+                SetValue((short) (int) ((PointerValue) value).GetValue());
                 break;
             case ValueKind.Decimal:
                 SetValue(Convert.ToInt16(((DecimalValue) value).GetValue()));

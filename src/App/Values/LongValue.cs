@@ -93,7 +93,7 @@ internal sealed class LongValue : MemberBase
                 Value = (long)((UInt64Value)value).GetValue();
                 break;
             case ValueKind.Enum:
-                Value = Convert.ToInt64((object)((EnumHolder)value).GetValue());
+                Value = Convert.ToInt64(((EnumHolder)value).GetValue());
                 break;
             case ValueKind.Decimal:
                 Value = Convert.ToInt64(((DecimalValue)value).GetValue());

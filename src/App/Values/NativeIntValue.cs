@@ -81,7 +81,7 @@ internal sealed class NativeIntValue : MemberBase
                 Value = (nuint)(ulong)((DoubleHolder)value).GetValue();
                 break;
             case ValueKind.Enum:
-                Value = new UIntPtr(Convert.ToUInt64((object)((EnumHolder)value).GetValue()));
+                Value = new UIntPtr(Convert.ToUInt64(((EnumHolder)value).GetValue()));
                 break;
             default:
                 throw new ArgumentOutOfRangeException();

@@ -104,10 +104,10 @@ internal sealed class UInt64Value : MemberBase
 			SetValue(Convert.ToUInt64(((DecimalValue)other).GetValue()));
 			break;
 		case ValueKind.Pointer:
-			SetValue((ulong)(long)(IntPtr)((PointerValue)other).GetValue());
+			SetValue((ulong)(long)((PointerValue)other).GetValue());
 			break;
 		case ValueKind.NativeInt:
-			SetValue((ulong)(UIntPtr)((NativeIntValue)other).Value);
+			SetValue((ulong)((NativeIntValue)other).Value);
 			break;
 		case ValueKind.FloatHolder:
 			SetValue((ulong)((FloatHolder)other).GetValue());

@@ -117,7 +117,7 @@ internal sealed class UShortValue : MemberBase
                 break;
 
             case ValueKind.Enum:
-                this.SetValue(Convert.ToUInt16((object) ((EnumHolder) obj).GetValue()));
+                this.SetValue(Convert.ToUInt16(((EnumHolder) obj).GetValue()));
                 break;
 
             case ValueKind.Decimal:
@@ -125,11 +125,11 @@ internal sealed class UShortValue : MemberBase
                 break;
 
             case ValueKind.Pointer:
-                this.SetValue((ushort) (int) (IntPtr) ((PointerValue) obj).GetValue());
+                this.SetValue((ushort) (int) ((PointerValue) obj).GetValue());
                 break;
 
             case ValueKind.NativeInt:
-                this.SetValue((ushort) (uint) (UIntPtr) ((NativeIntValue) obj).Value);
+                this.SetValue((ushort) (uint) ((NativeIntValue) obj).Value);
                 break;
 
             case ValueKind.FloatHolder:
